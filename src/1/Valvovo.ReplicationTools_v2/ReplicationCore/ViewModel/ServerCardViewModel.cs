@@ -1,0 +1,203 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel.Design.Serialization;
+using System.Data.Sql;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Threading.Tasks;
+using Valvovo.Data.Helper;
+using Valvovo.ReplicationCore.BaseTypes;
+using Valvovo.ReplicationCore.Helper;
+using Valvovo.ReplicationCore.Properties;
+using Valvovo.Net.Interop;
+using Valvovo.ReplicationCore.Models;
+using Valvovo.Net.Localization;
+using DevExpress.Mvvm.Native;
+using Microsoft.SqlServer.Management.Common;
+using DevExpress.Xpf.Controls.Native;
+
+
+namespace Valvovo.ReplicationCore.ViewModel
+{
+    public class ServerCardViewModel : ValvovoCard
+    {
+        public async void GetAsyncAvaliableConnection()
+        {
+            // Run method from Task Parallel Library (TPL).
+            await Task.Run(() => FillAvaliableConnection());
+             ComboServerCursor = "Arrow";
+        }
+
+        string _Name;
+
+        public string Name
+        {
+            get { return _Name; }
+            set
+            {
+                _Name = value;
+            }
+        }
+
+        public ServerModel Server
+        {
+            get { return GetProperty(() => Server); }
+            private set { SetProperty(() => Server, value); }
+        }
+
+        public string ComboServerCursor
+        {
+            get { return GetProperty(() => ComboServerCursor); }
+            private set { SetProperty(() => ComboServerCursor, value); }
+
+        }
+        public ObservableCollection<string> AvaliableConnection
+        {
+            get { return GetProperty(() => AvaliableConnection); }
+            private set { SetProperty(() => AvaliableConnection, value); }
+        }
+
+        public bool IsValid()
+        {
+            bool isValid = Server.IsValid(!string.IsNullOrWhiteSpace(Server.ServerName), Localizer.GetString(LayoutSr.ServerCardFields), LayoutSr.ServerName);
+            bool isValid1 = Server.IsValid(!string.IsNullOrWhiteSpace(Server.DisplayName), Localizer.GetString(LayoutSr.ServerCardFields), LayoutSr.DisplayName);
+            if (!isValid || !isValid1)
+            {
+                return false;
+            }
+            if (!DbHelper.IswinLogin(Server))
+            {
+                ValvovoMessageBox.ErrOk(Localizer.GetString(LayoutSr.SqlServerAuthOnly));
+                return false;  
+            }
+
+            if (DbHelper.FindServerName(Server.ServerName, Server.ServerId)!=null)
+            {
+                ValvovoMessageBox.ErrOk(Localizer.GetString(LayoutSr.DuplicateServerName));
+                return false;
+            }
+
+            if (!DbHelper.CheckServername (Server.DisplayName, Server.ServerId))
+            {
+                ValvovoMessageBox.ErrOk(Localizer.GetString(LayoutSr.DuplicateDisplayName));
+                return false;
+            }
+            return true;
+        }
+
+        public override void DoClose()
+        {
+        }
+
+        public override void DoDelete()
+        {
+            LinkedServer LinkedServer=new LinkedServer();
+            LinkedServer.ServerName = Server.ServerName;
+            LinkedServer.InstanceName = Server.ServerName + Server.Number.ToString();
+            LinkedServerHelper.DeleteLinkedServer(LinkedServer);
+
+            if (!DbHelper.IsDependentOnReplication(Server) && Number != 1)
+            {
+                if (DbHelper.DeleteServer(Server))
+                {
+                    ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardDeleteSuccess));
+                }
+            }
+            else
+            {
+                ValvovoMessageBox.ErrOk(Localizer.GetString(LayoutSr.ServerDependedOnReplication));
+            }
+
+        }
+
+
+        public override void DoInsert()
+        {
+            if (IsValid())
+            {
+                    LinkedServer LinkedServer = new LinkedServer();
+                    LinkedServer.ServerName = Server.ServerName;
+                    LinkedServer.InstanceName = Server.ServerName + Server.Number.ToString();
+
+
+                    if (LinkedServerHelper.CheckLinkedServer(LinkedServer))
+                    {
+                        var isAdded = LinkedServerHelper.AddLinkedServer(LinkedServer);
+                        if (isAdded)
+                        {
+                            Server.Connection = LinkedServer.InstanceName;
+                            LinkedServerLogin linkedServerLogin = new LinkedServerLogin();
+                            linkedServerLogin.InstanceName = LinkedServer.InstanceName;
+                            linkedServerLogin.UserName = Server.ServerLogin;
+                            linkedServerLogin.Password = Server.ServerPassword;
+                            LinkedServerHelper.AddLinkedServerLogin(linkedServerLogin);
+                        }
+                    }
+                    else
+                    {
+                        Server.Connection = LinkedServer.InstanceName;
+                    }
+
+                    if (DbHelper.InsertServer(Server))
+                    {
+                        ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardSaveRecord));
+                    }
+                    New();
+                
+            }
+        }
+
+        public override void DoNew()
+        {
+            Server = new ServerModel();
+        }
+
+        public override void DoUpdate()
+        {
+            if (IsValid())
+            {
+                LinkedServer LinkedServer=new LinkedServer();
+                LinkedServer.ServerName = Server.ServerName;
+                LinkedServer.InstanceName = Server.ServerName + Server.Number.ToString();
+
+
+                if (LinkedServerHelper.CheckLinkedServer(LinkedServer))
+                {
+                    var isAdded = LinkedServerHelper.AddLinkedServer(LinkedServer);
+                    if (isAdded)
+                    {
+                        Server.Connection = LinkedServer.InstanceName;
+                        LinkedServerLogin linkedServerLogin=new LinkedServerLogin();
+                        linkedServerLogin.InstanceName = LinkedServer.InstanceName;
+                        linkedServerLogin.UserName = Server.ServerLogin;
+                        linkedServerLogin.Password = Server.ServerPassword;
+                        LinkedServerHelper.AddLinkedServerLogin(linkedServerLogin);
+                    }
+                }
+                else
+                {
+                    Server.Connection = LinkedServer.InstanceName;
+                }
+
+                
+
+                if (DbHelper.UpdateServer(Server))
+                {
+                    ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardDeleteSuccess));
+                }
+            }
+        }
+
+        public override void GetCurrentRec(Guid Rec)
+        {
+            Server = DbHelper.GetServer(Rec);
+        }
+        ObservableCollection<string> FillAvaliableConnection()
+        {
+            
+            return AvaliableConnection= new ObservableCollection<string>(DbHelper.GetAvaliableConnection());
+            
+        }
+
+    }
+}

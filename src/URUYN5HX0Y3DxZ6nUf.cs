@@ -1,0 +1,114 @@
+using System;
+
+namespace Support
+{
+internal class RuntimeHelper
+{
+	static bool initialized = false;
+	internal static void Initialize()
+	{
+	}
+}
+}
+
+namespace Valvovo.ReplicationCore.BaseTypes
+{
+    public interface IValvovoCard
+    {
+        bool CheckMoveToFirst();
+        bool CheckMoveToNext();
+        bool CheckMoveToPrevios();
+        bool CheckMoveToEnd();
+        void MoveToNext();
+        void MoveToPrevios();
+        void MoveToFirst();
+        void MoveToEnd();
+        void NavigateToNumber();
+        void NavigateToNumber(MoveType mt);
+        void GetCurrentRec(Guid Rec);
+        long GetMaxCardNumber();
+        bool CheckInsert();
+        bool CheckUpdate();
+        bool CheckDelete();
+        void Insert();
+        void Update();
+        void Delete();
+        void New();
+        void Close();
+        void DoInsert();
+        void DoUpdate();
+        void DoDelete();
+        void DoNew();
+        void DoClose();
+    }
+    public enum MoveType
+    {
+        First,End,Previos,Next,Custom
+    }
+}
+
+namespace Valvovo.ReplicationCore.Models
+{
+    public enum ReplicationType
+    {
+           Privileges
+          ,BranchesAndType
+          ,Types
+    }
+    public enum SecurityMode
+    {
+        SQLAuthentication, WindowsAuthentication
+    }
+
+    public enum TreeNodeType
+    {
+        Server, Publisher, Subscriber, MainPublisher
+    }
+
+    public enum FrequencyIntervalEnum
+                       {
+                      None = 0
+                      ,Sunday = 1
+                      ,Monday = 2
+                      ,Tuesday = 4
+                      ,Wednesday = 8
+                      ,Thursday = 16
+                      ,Friday = 32
+                      ,Saturday = 64
+                      }
+    public enum FrequencyType
+                     {
+                        Once = 1
+                        ,Daily = 4
+                        ,Weekly = 8
+                        ,Monthly = 16
+                        ,MonthlyWeekly = 32
+                        ,SQLAgentStarts = 64
+                        ,ComputerIsIdle = 128
+                     }
+    public enum FrequencySubday
+                     {
+                        None = 0
+                        ,Once = 1
+                        ,Second = 2
+                        ,Minute = 4
+                        ,Hour = 8
+}
+
+    public enum ReplicationConflictType
+                      {
+                        UpdateConflictRowLevel=1
+                        ,UpdateDeleteWinsConflictDeletePublisher=3
+                        ,UpdateDeleteWinsConflictDeleteSubscriber=4
+                        ,UploadInsertFailed=5
+                        ,DownloadInsertFailed=6
+                        ,UploadDeleteFailed=7
+                        ,DownloadDeleteFailed = 8
+                        ,UploadUpdateFailed=9
+                        ,DownloadUpdateFailed=10
+                        ,Other=11
+                        
+                      }
+
+  
+}
