@@ -54,15 +54,19 @@ namespace Valvovo.ReplicationCore.Models
            Privileges
           ,BranchesAndType
           ,Types
+          ,Snapshot
+          ,SnapShotReplication = Snapshot
+          ,Transactional
+          ,ReplicationWithAgent
     }
     public enum SecurityMode
     {
-        SQLAuthentication, WindowsAuthentication
+        SQLAuthentication, WindowsAuthentication, Sql = SQLAuthentication, SQLServerAuthentication = SQLAuthentication
     }
 
     public enum TreeNodeType
     {
-        Server, Publisher, Subscriber, MainPublisher
+        Server, Publisher, Subscriber, MainPublisher, Root, Article, Column
     }
 
     public enum FrequencyIntervalEnum

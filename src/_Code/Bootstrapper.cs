@@ -20,7 +20,7 @@ namespace Valvovo.ReplicationCore {
 		/// Wizard bar localizer implementation
 		/// </summary>
 		private static void InitWizardLocalizer() {
-			DevExpress.Xpf.Controls.WizardLocalizer.Active = new WizardLocalizerImpl();
+			DevExpress.Xpf.Controls.WizardLocalizer.Active = new WizardViewLocalizer();
 		}
 	}
 }

@@ -69,7 +69,7 @@ namespace Valvovo.ReplicationCore.Helper
             }
             if (publication == XorString(4956))
             {
-                var name = XorString(13830) + subscriber.DataBaseName + XorString(4956);
+                var name = XorString(13830) + subscriber.DataBaseName + "_" + XorString(4956) + "_";
                 ConflictsHelper.DeleteConflictJob(name);
                 var guid = ConflictsHelper.AddConflictJob(subscriber.Server, subscriber.DataBaseName, publication);
                 if (!JobHistoryHelper.AlterSubsecriperJob(Net.App.FileInfo.DatabaseName, subscriber.DataBaseName, publication, guid))

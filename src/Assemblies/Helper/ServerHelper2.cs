@@ -3,7 +3,7 @@ using Valvovo.ReplicationCore.Helper.SqlDataHelper;
 using Valvovo.ReplicationCore.Models;
 using System;
 using System.Collections.Generic;
-using System.Data.Sql;
+using Microsoft.Data.Sql;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;

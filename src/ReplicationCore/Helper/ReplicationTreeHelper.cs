@@ -19,7 +19,7 @@ namespace Valvovo.ReplicationCore.Helper
             };
             yield return serverTreeModel;
 
-            foreach (var server in RepositoryHelper.GetSubscriberServers())
+            foreach (var server in ServerHelper2.GetSerevrList())
             {
                 serverTreeModel = new ReplicationTreeModel
                 {
@@ -65,7 +65,7 @@ namespace Valvovo.ReplicationCore.Helper
                 foreach (var publishingArticle in Constants.Constants.PublisherArticals)
                 {
                     if (!PublisherHelper.CheckPublisher(publishingArticle)) continue;
-                    var publishServer = RepositoryHelper.GetServer();
+                    var publishServer = ServerHelper2.GetServer();
                     serverTreeModel = new ReplicationTreeModel
                     {
                         IsAllowEditing = false,
@@ -85,7 +85,7 @@ namespace Valvovo.ReplicationCore.Helper
                         var dtExec = new SqlDataHelper.DataExecuter();
 
                         dtExec.AddParam(subscribers["ServerConnectionID"].ToString());
-                        var qryString = "select servername,ServerLogin,ServerPassword,DisplayName,DBAuthenType,ServerConnectionID as ServerID from serverconnections where ServerConnectionID = @param1";
+                        var qryString = "select servername,ServerLogin,ServerPassword,DisplayName,DBAuthenType,Id as ServerID from serverconnections where Id = @var1";
                         var dr = dtExec.ExecQuery(qryString);
 
                         if (dr.HasRows)
@@ -96,7 +96,7 @@ namespace Valvovo.ReplicationCore.Helper
                                 ServerId = (System.Guid)dr["ServerID"],
                                 ServerName = dr["servername"].ToString(),
                                 ServerLogin = dr["ServerLogin"].ToString(),
-                                ServerPassword = dr["ServerPassword"].ToString(),
+                                ServerPassword = ValvovoEncryption.Decrypt(dr["ServerPassword"].ToString()),
                                 DisplayName = dr["DisplayName"].ToString(),
                                 DbAuthen = (ServerModel.DbAuthenType)dr["DBAuthenType"]
                             };

@@ -2,7 +2,6 @@ using System;
 using System.Security.Principal;
 using Valvovo.ReplicationCore.BaseTypes;
 using Valvovo.ReplicationCore.Constants;
-using Valvovo.ReplicationCore.Factories;
 using Valvovo.ReplicationCore.Helper;
 
 namespace Valvovo.ReplicationCore.Models
@@ -12,7 +11,7 @@ namespace Valvovo.ReplicationCore.Models
         public DistributorModel()
         {
             this.DistributorId = Guid.NewGuid();
-            this.Server = ServerHelper.GetDefaultServerModel();
+            this.Server = ServerHelper2.GetServer();
             this.WindowsLogin = string.Empty;
             this.WindowsPassword = string.Empty;
             this.SnapShotFolderPath = string.Empty;

@@ -2,10 +2,9 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using Valvovo.Net.App;
+using static Valvovo.Net.App;
 using Valvovo.ReplicationCore.BaseTypes;
 using Valvovo.ReplicationCore.Constants;
-using Valvovo.ReplicationCore.Factories;
 using Valvovo.ReplicationCore.Helper;
 
 namespace Valvovo.ReplicationCore.Models
@@ -15,7 +14,7 @@ namespace Valvovo.ReplicationCore.Models
         public PublisherModel()
         {
             this.Schedule = new ReplicationScheduleModel();
-            this.Server = ServerHelper.GetDefaultServerModel();
+            this.Server = ServerHelper2.GetServer();
             this.DataBaseName = FileInfo.DatabaseName;
             this.DataBaseDisplyName = FileInfo.FileName;
             var val = ReplicationOption.GetReplicationOption(Constants.Constants.CoreTableUploadType);

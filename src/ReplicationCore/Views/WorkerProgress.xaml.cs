@@ -1,7 +1,6 @@
 using Valvovo.Net;
 using Valvovo.ReplicationCore.Helper;
 using Valvovo.ReplicationCore.Models;
-using Valvovo.ReplicationCore.Models.Constants;
 using DevExpress.Mvvm;
 using System;
 using System.Threading.Tasks;

@@ -270,5 +270,127 @@ namespace Valvovo.ReplicationCore.Constants
 
         };
 
+        public static readonly string Name = ProtectedStrings.Get(6776);
+
+        public static readonly string Value = "Value";
+
+        public static readonly string CoreTable = ProtectedStrings.Get(4956);
+
+        public static readonly string OPActiveBranch = "ActiveBranch";
+
+        public static readonly string SQLJobFor = ProtectedStrings.Get(13830);
+
+        public static readonly string GetReplicationFilterPRC = "valvovo_prc_GetReplicationFilter";
+
+        public static readonly string ApplyRepRestorePrcName = "valvovo_prc_ApplyReplicationRestore";
+
+        public static readonly string AcmAddOption =
+            "UPDATE dbo.valvovo_tb_ReplicationOption SET Value = @var2 WHERE Name = @var1; " +
+            "IF @@ROWCOUNT = 0 INSERT INTO dbo.valvovo_tb_ReplicationOption (Name, Value) VALUES (@var1, @var2)";
+
+        public static readonly string AcmGetOption = "SELECT Value FROM dbo.valvovo_tb_ReplicationOption WHERE Name = @var1";
+
+        public static readonly string AcmDeleteOption = "DELETE FROM dbo.valvovo_tb_ReplicationOption WHERE Name = @var1";
+
+        public static readonly string AcmCheckPublisher =
+            "IF OBJECT_ID(N'dbo.sysmergepublications') IS NOT NULL SELECT name AS Name FROM dbo.sysmergepublications WHERE name = @var1";
+
+        public static readonly string AcmCheckPublisherSnapShot =
+            "IF OBJECT_ID(N'dbo.syspublications') IS NOT NULL EXEC sp_executesql N'SELECT name FROM dbo.syspublications WHERE name = @publication', " +
+            "N'@publication SYSNAME', @publication = ";
+
+        public static readonly string AcmGetPublisher =
+            "IF OBJECT_ID(N'dbo.sysmergepublications') IS NOT NULL SELECT name AS Name FROM dbo.sysmergepublications ORDER BY name";
+
+        public static readonly string AcmDeletePublisher = "EXEC sp_dropmergepublication @publication = ";
+
+        public static readonly string AcmAddPublisherPrc = "EXEC dbo.";
+
+        public static readonly string AcmAddPublisher = " @DataBaseName = @var1";
+
+        public static readonly string AcmAddPublisherParams = ", @UploadType = @var2";
+
+        public static readonly string AcmAddSnapShotPublisher =
+            "DECLARE @schema SYSNAME, @table SYSNAME; " +
+            "EXEC sp_replicationdboption @dbname = @var1, @optname = N'publish', @value = N'true'; " +
+            "EXEC sp_addpublication @publication = N'" + SameNode + "', @repl_freq = N'snapshot', @status = N'active', @allow_push = N'true', " +
+            "@independent_agent = N'true', @immediate_sync = N'true', @sync_method = N'native'; " +
+            "DECLARE PublishedTables CURSOR LOCAL FAST_FORWARD FOR SELECT SCHEMA_NAME(schema_id), name FROM sys.tables " +
+            "WHERE is_ms_shipped = 0 AND name NOT LIKE N'MSmerge[_]%' AND name NOT LIKE N'sysmerge%' ORDER BY name; " +
+            "OPEN PublishedTables; " +
+            "FETCH NEXT FROM PublishedTables INTO @schema, @table; " +
+            "WHILE @@FETCH_STATUS = 0 " +
+            "BEGIN " +
+            "EXEC sp_addarticle @publication = N'" + SameNode + "', @article = @table, @source_owner = @schema, @source_object = @table; " +
+            "FETCH NEXT FROM PublishedTables INTO @schema, @table; " +
+            "END; " +
+            "CLOSE PublishedTables; " +
+            "DEALLOCATE PublishedTables;";
+
+        public static readonly string AcmAddReplicationJobPublisher =
+            "EXEC sp_addpublication_snapshot @publication = @var1, @frequency_type = @var2, @frequency_interval = @var3, " +
+            "@frequency_subday = @var4, @frequency_subday_interval = @var5, @frequency_relative_interval = @var6, " +
+            "@frequency_recurrence_factor = @var7, @active_start_date = @var8, @active_end_date = @var9, " +
+            "@active_start_time_of_day = @var10, @active_end_time_of_day = @var11, " +
+            "@publisher_security_mode = @var12, @publisher_login = @var13, @publisher_password = @var14";
+
+        public static readonly string AcmAddReplicationJobSubscription =
+            "IF @var1 = N'" + SameNode + "' " +
+            "EXEC sp_addpushsubscription_agent @publication = @var1, @subscriber = @var2, @subscriber_db = @var3, " +
+            "@job_login = @var4, @job_password = @var5, " +
+            "@frequency_type = @var9, @frequency_interval = @var10, @frequency_relative_interval = @var11, " +
+            "@frequency_recurrence_factor = @var12, @frequency_subday = @var13, @frequency_subday_interval = @var14, " +
+            "@active_start_time_of_day = @var15, @active_end_time_of_day = @var16, @active_start_date = @var17, @active_end_date = @var18 " +
+            "ELSE " +
+            "EXEC sp_addmergepushsubscription_agent @publication = @var1, @subscriber = @var2, @subscriber_db = @var3, " +
+            "@job_login = @var4, @job_password = @var5, " +
+            "@publisher_security_mode = @var6, @publisher_login = @var7, @publisher_password = @var8, " +
+            "@frequency_type = @var9, @frequency_interval = @var10, @frequency_relative_interval = @var11, " +
+            "@frequency_recurrence_factor = @var12, @frequency_subday = @var13, @frequency_subday_interval = @var14, " +
+            "@active_start_time_of_day = @var15, @active_end_time_of_day = @var16, @active_start_date = @var17, @active_end_date = @var18";
+
+        public static readonly string AcmUpdateReplicationJobSubscription =
+            "DECLARE @jobId UNIQUEIDENTIFIER, @scheduleId INT; " +
+            "SELECT TOP (1) @jobId = CONVERT(UNIQUEIDENTIFIER, job_id) FROM distribution.dbo.MSmerge_agents " +
+            "WHERE publisher_db = @var1 AND publication = @var2 AND subscriber_db = @var3; " +
+            "IF @jobId IS NULL SELECT TOP (1) @jobId = CONVERT(UNIQUEIDENTIFIER, job_id) FROM distribution.dbo.MSdistribution_agents " +
+            "WHERE publisher_db = @var1 AND publication = @var2 AND subscriber_db = @var3; " +
+            "SELECT TOP (1) @scheduleId = schedule_id FROM msdb.dbo.sysjobschedules WHERE job_id = @jobId; " +
+            "EXEC msdb.dbo.sp_update_schedule @schedule_id = @scheduleId, @freq_type = @var4, @freq_interval = @var5, " +
+            "@freq_relative_interval = @var6, @freq_recurrence_factor = @var7, @freq_subday_type = @var8, @freq_subday_interval = @var9, " +
+            "@active_start_time = @var10, @active_end_time = @var11, @active_start_date = @var12, @active_end_date = @var13";
+
+        public static readonly string AcmAddLinkedServer =
+            "EXEC sp_addlinkedserver @server = @var1, @srvproduct = N'', @provider = N'SQLNCLI', @datasrc = @var2";
+
+        public static readonly string AcmDeleteLinkedServer = "EXEC sp_dropserver @server = @var1, @droplogins = N'droplogins'";
+
+        public static readonly string AcmCheckLinkedServer =
+            "SELECT name FROM sys.servers WHERE is_linked = 1 AND data_source = @var1 AND name = @var2";
+
+        public static readonly string AcmAddLinkedServerLogin =
+            "EXEC sp_addlinkedsrvlogin @rmtsrvname = @var1, @useself = N'False', @locallogin = NULL, @rmtuser = @var2, @rmtpassword = @var3";
+
+        public static readonly string MappingTblDistributors =
+            "SELECT d.DistributorId, d.ServerId, d.WindowsLogin, d.WindowsPassword, d.IsDistributorCreated, d.ArchivalWorkingDirectory, " +
+            "ISNULL(s.ServerName, @@SERVERNAME) AS ServerName, s.DisplayName " +
+            "FROM dbo.Mapping_Distributors AS d LEFT JOIN dbo.serverconnections AS s ON s.Id = d.ServerId";
+
+        public static readonly string SQLTblConstraintLog =
+            "SELECT Name FROM (SELECT REPLACE(STUFF(name, 1, LEN(N'" + SQLJobFor + "'), N''), @var1, N'') AS Name, RIGHT(name, LEN(@var1)) AS job_name " +
+            "FROM msdb.dbo.sysjobs WHERE name LIKE N'" + SQLJobFor.Replace("_", "[_]") + "%') AS ConflictJobs";
+
+        public static readonly string SubsecriberLocalizationKey = ProtectedStrings.Get(4956);
+
+        public static readonly string ExceedSubscribersCountLocalizationKey = "SubCountNotAvailable";
+
+        public static readonly string ExecutedSuccessfullyLocalizationKey = "TaskDone";
+
+        public static readonly string Msg_Exit_Wizard = "CloseWizard";
+
+        public static readonly string Msg_Select_Server_Database = "FillAllField";
+
+        public static readonly string Msg_No_DB_Found = "ErrorInConnection";
+
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
-using Valvovo.Net.App;
+using static Valvovo.Net.App;
 
 namespace Valvovo.ReplicationCore.Helper.SqlDataHelper
 {

@@ -1,4 +1,4 @@
-using Valvovo.Net.App;
+using static Valvovo.Net.App;
 using Valvovo.Net.Localization;
 using Valvovo.ReplicationCore.Extension;
 using Valvovo.ReplicationCore.Helper.SqlDataHelper;
@@ -152,28 +152,28 @@ namespace Valvovo.ReplicationCore.Helper
         public static void RunAllSubsecriperJob(string publisherDb, string subscriberDb)
         {
             var con = new DataExecuter();
-            var q = "sp_start_all_subscription_job" + " @publisherDb=" + publisherDb.ToSqlStr() + "," + subscriberDb.ToSqlStr();
+            var q = "sp_start_all_subscription_job " + publisherDb.ToSqlStr() + "," + subscriberDb.ToSqlStr();
             con.ExecCommand(q);
         }
 
         public static void StopPublisherJob(string publisherDb, string artcleName)
         {
             var con = new DataExecuter();
-            var q = "sp_stop_job" + " @publisherDb=" + publisherDb.ToSqlStr() + "," + artcleName.ToSqlStr();
+            var q = "sp_stop_job " + publisherDb.ToSqlStr() + "," + artcleName.ToSqlStr();
             con.ExecCommand(q);
         }
 
         public static void StopSubsecriperJob(string publisherDb, string artcleName = "", string subscriberDb = "")
         {
             var con = new DataExecuter();
-            var q = "sp_stop_job" + " @publisherDb=" + publisherDb.ToSqlStr() + "," + artcleName.ToSqlStr() + "," + subscriberDb.ToSqlStr();
+            var q = "sp_stop_job " + publisherDb.ToSqlStr() + "," + artcleName.ToSqlStr() + "," + subscriberDb.ToSqlStr();
             con.ExecCommand(q);
         }
 
         public static bool AlterSubsecriperJob(string publisherDb, string subsecriberDb, string artical, Guid jobId)
         {
             var con = new DataExecuter();
-            var q = "sp_alter_subsecriper_job";
+            var q = "sp_alter_subsecriper_job @var1, @var2, @var3, @var4";
             con.AddParam(publisherDb, null);
             con.AddParam(artical, null);
             con.AddParam(subsecriberDb, null);
@@ -188,7 +188,7 @@ namespace Valvovo.ReplicationCore.Helper
                 return true;
             }
             var con = new DataExecuter();
-            var q = "sp_alter_publisher_articals_job";
+            var q = "sp_alter_publisher_articals_job @var1, @var2, @var3";
             con.AddParam(publisherDb, null);
             con.AddParam(artical, null);
             con.AddParam(helperTable, null);
@@ -198,7 +198,7 @@ namespace Valvovo.ReplicationCore.Helper
         public static bool CheckJob(string artical, string publisherDb, string subsecriberDb)
         {
             var con = new DataExecuter();
-            var q = "sp_checkjob";
+            var q = "sp_checkjob @var1, @var2, @var3";
             con.AddParam(artical, null);
             con.AddParam(publisherDb, null);
             con.AddParam(subsecriberDb ?? string.Empty, null);

@@ -1,4 +1,4 @@
-using Valvovo.Net.App;
+using static Valvovo.Net.App;
 using Valvovo.ReplicationCore.Constants;
 using Valvovo.ReplicationCore.Extension;
 using Valvovo.ReplicationCore.Helper.SqlDataHelper;
@@ -100,6 +100,8 @@ namespace Valvovo.ReplicationCore.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool DeleteSubscriber(string articleName, string serverName, string DataBaseName)
         {
+            var hostName = GetSubscriberHostName(articleName, serverName, DataBaseName);
+
             var dataExecuter = new DataExecuter();
 
             dataExecuter.AddParam(articleName);
@@ -112,8 +114,6 @@ namespace Valvovo.ReplicationCore.Helper
             {
                 return false;
             }
-
-            var hostName = GetSubscriberHostName(articleName, serverName, DataBaseName);
 
             if (!CommonMethod.DeleteValvovoHelperSubscriber(articleName, hostName))
                 return false;
@@ -132,19 +132,19 @@ namespace Valvovo.ReplicationCore.Helper
         {
             var dataExecuter = new DataExecuter();
 
-            var sql = SqlText.AddSubscriber;
+            var sql = string.Empty;
 
             if (subscriber.Packages[index].Name == Constants.Constants.PublisherArticals[0].Name)
             {
                 sql = SqlText.AddCoreSubscriber;
                 var articleResolver = ReplicationOption.GetReplicationOption(Constants.Constants.CoreTableUploadType);
-                sql += articleResolver == null ? "Del-Ins(Upload)" : articleResolver.ToString();
+                sql += articleResolver == null ? "0" : articleResolver.ToString();
             }
 
             var hostName = subscriber.Packages[index].IsSameNode ? Constants.Constants.SameNode : subscriber.HostName;
             var sqlStr = SqlText.AddSubscriber + subscriber.Packages[index].Name.ToSqlStr() + ", " + subscriber.Server.ServerName.ToSqlStr() + ", "
                                     + subscriber.DataBaseName.ToSqlStr() + ", " + subscriber.Packages[index].Priority.ToString() + ", " + hostName.ToSqlStr() +
-                                    sql + @" @attachment_option = N'" + (subscriber.SyncType ? "nosync" : "initialize");
+                                    sql + @", @attachment_option = " + (subscriber.SyncType ? "0" : "1");
 
             if (!dataExecuter.ExecCommand(sqlStr))
             {

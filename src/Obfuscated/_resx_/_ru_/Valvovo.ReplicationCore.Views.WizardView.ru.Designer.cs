@@ -1,4 +1,3 @@
-using DevExpress.Utils.Localization;
 using DevExpress.Xpf.Controls;
 
 namespace Valvovo.ReplicationCore.Localization

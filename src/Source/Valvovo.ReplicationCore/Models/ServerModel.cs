@@ -1,7 +1,6 @@
 using System;
 using Valvovo.Net.Localization;
 using Valvovo.ReplicationCore.BaseTypes;
-using Valvovo.ReplicationCore.Tools;
 
 namespace Valvovo.ReplicationCore.Models
 {
@@ -72,6 +71,18 @@ namespace Valvovo.ReplicationCore.Models
             ServerLogin = string.Empty; 
             ServerPassword = string.Empty;
             Connection = string.Empty;
+        }
+
+        public bool CheckInputIsNotEmpty()
+        {
+            bool isValidServerName = IsValid(!string.IsNullOrWhiteSpace(ServerName), Localizer.GetString("FieldIsRequired"), "ServerName");
+            bool isValidDisplayName = IsValid(!string.IsNullOrWhiteSpace(DisplayName), Localizer.GetString("FieldIsRequired"), "DisplayName");
+            return isValidServerName && isValidDisplayName;
+        }
+
+        public bool SetEditedServer()
+        {
+            return Helper.ServerHelper2.RemoteSave(this);
         }
     }
 }

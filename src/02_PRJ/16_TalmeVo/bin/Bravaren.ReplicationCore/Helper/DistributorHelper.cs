@@ -1,5 +1,5 @@
 using Valvovo.Net;
-using Valvovo.Net.App;
+using static Valvovo.Net.App;
 using Valvovo.ReplicationCore.Constants;
 using Valvovo.ReplicationCore.Extension;
 using Valvovo.ReplicationCore.Helper.SqlDataHelper;
@@ -41,7 +41,7 @@ namespace Valvovo.ReplicationCore.Helper
             }
 
 
-            if (!Constants.Constants.CheckConnection(distributorModel.Server))
+            if (!ServerHelper2.TestConnection(distributorModel.Server))
             {
                 return false;
             }
@@ -60,9 +60,9 @@ namespace Valvovo.ReplicationCore.Helper
 
             var sqlCommand =
                @" (DistributorId ,ServerId,     WindowsLogin,       WindowsPassword)
-                          VALUES (@param0	,@param1    ,@param2            ,@param3)";
+                          VALUES (@var1	,@var2    ,@var3            ,@var4)";
 
-            return (executer.ExecCommand(Constants.Constants.MappingTblDistributors + sqlCommand));
+            return (executer.ExecCommand("INSERT INTO dbo.Mapping_Distributors" + sqlCommand));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -77,7 +77,7 @@ namespace Valvovo.ReplicationCore.Helper
             executer.AddParam(FileInfo.ServerName);
             executer.AddParam(distributorModel.SnapShotFolderPath);
 
-            var sqlCommand = @"EXEC dbo.Mapping_DistributorCreate @ServerInstance=@param0,@WorkingDirectory=@param1";
+            var sqlCommand = @"EXEC dbo.Mapping_DistributorCreate @ServerInstance=@var1,@WorkingDirectory=@var2";
 
             return (executer.ExecCommand(sqlCommand));
         }
@@ -150,7 +150,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             SqlDataHelper.DataExecuter executer = new SqlDataHelper.DataExecuter();
             executer.AddParam(Constants.Constants.ValvovoDBName + LabelFa.Conflict);
-            string sqlCommand = Constants.Constants.SQLTblConstraintLog + @" WHERE   job_name Like @param0 ";
+            string sqlCommand = Constants.Constants.SQLTblConstraintLog + @" WHERE   job_name Like @var1 ";
             var read = executer.ExecQuery(sqlCommand);
             if (read != null && read.HasRows)
             {

@@ -1,0 +1,8 @@
+namespace Valvovo.ReplicationCore.Models
+{
+    public enum JobLevel
+    {
+        Publisher = 1,
+        Subsecriber = 2
+    }
+}
