@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Valvovo.ReplicationCore.ViewModel;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Controls;
-using Valvovo.ReplicationCore.Model;
 
 namespace Valvovo.ReplicationCore.Views {
 	/// <summary>

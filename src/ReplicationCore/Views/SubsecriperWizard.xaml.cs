@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using System.Windows;
 using Valvovo.ReplicationCore.Models;
 using Valvovo.ReplicationCore.ViewModel;
-using ValvovoReplication;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Controls;
@@ -12,9 +11,6 @@ using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Smo.Agent;
 using Valvovo.Net;
 using Valvovo.ReplicationCore.Helper;
-using Valvovo.Net.Models;
-using Microsoft.SqlServer.Management.Smo.RegSvrEnum;
-using Valvovo.ReplicationCore.Models.Constants;
 
 namespace Valvovo.ReplicationCore.Views {
     /// <summary>

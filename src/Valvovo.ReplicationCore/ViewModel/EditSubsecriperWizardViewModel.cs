@@ -25,6 +25,7 @@ namespace Valvovo.ReplicationCore.ViewModel
         {
             Subscriper = new SubscriberModel();
             frequency();
+            Messenger.Default.Register<ValueMessage>(this, e => Subscriper.Schedule.FrequencyInterval = FrequencyIntervalList.Where(frequencyInterval => frequencyInterval.Checked).Sum(frequencyInterval => (int)frequencyInterval.FrequencyIntervalEnum));
             initDisplay(jobNode);
         }
         private void initDisplay(JobNodeMessage e)
@@ -150,7 +151,7 @@ namespace Valvovo.ReplicationCore.ViewModel
         private bool saveData()
         {
             const int Index = 0;
-            Subscriper.Server = Helper.ServerHelper.GetServerList().Single(e => e.ServerName == Subscriper.Server.ServerName);
+            Subscriper.Server = Helper.ServerHelper2.GetSerevrList().Single(e => e.ServerName == Subscriper.Server.ServerName);
 
             Subscriper.Schedule.PublisherLogin = Subscriper.Server.ServerLogin;
             Subscriper.Schedule.PublisherPassword = Subscriper.Server.ServerPassword;

@@ -629,7 +629,7 @@ namespace Valvovo.ReplicationCore.ViewModel
         {
             if (ValvovoMessageBox.WarnYesNo(Localizer.GetString(LocalStrings.QuestinDeletePublisher)) == MessageBoxResult.Yes)
             {
-                if (SubscriberHelper.CheckSubscriber(JobNode.ArtcleName, "", ""))
+                if (SubscriberHelper.CheckSubscriber(JobNode.ArtcleName))
                 {
                     ValvovoMessageBox.InfoBox(Localizer.GetString(LocalStrings.NotificationCouldnoDeletePublisher));
                     return;
@@ -707,7 +707,7 @@ namespace Valvovo.ReplicationCore.ViewModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ChangeRibbonStyle(DevExpress.Xpf.Ribbon.RibbonStyle style)
         {
-            ValvovoDb.AddOption(App.RibbonStyleKey, "RibbonStyle");
+            ValvovoDb.AddOption(App.RibbonStyleKey, style.ToString());
             App.RibbonStyle = style.ToString();
             RibbonStyle = style;
         }

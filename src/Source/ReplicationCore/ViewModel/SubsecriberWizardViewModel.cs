@@ -1,7 +1,6 @@
 using Valvovo.ReplicationCore.Helper;
 using Valvovo.ReplicationCore.Helper.SqlDataHelper;
 using Valvovo.ReplicationCore.Models;
-using Valvovo.ReplicationCore.Models.ReplicationSql;
 using DevExpress.Mvvm;
 using System;
 using System.Collections.Generic;
@@ -10,10 +9,7 @@ using System.ComponentModel;
 using System.Windows;
 using Valvovo.Net.Interop;
 using Valvovo.Net.Localization;
-using Valvovo.ReplicationCore.Models.Articles;
-using Valvovo.ReplicationCore.Models.Subscribers;
 using System.Linq;
-using Valvovo.Net.Logging;
 
 namespace Valvovo.ReplicationCore.ViewModel
 {
@@ -42,7 +38,7 @@ namespace Valvovo.ReplicationCore.ViewModel
 
             Servers = new List<ServerModel>
       (
-        SubscriberHelper.GetSubsecriperServers()
+        ServerHelper2.GetSerevrList()
       );
 
             Databases = new ObservableCollection<string>();
@@ -105,6 +101,8 @@ namespace Valvovo.ReplicationCore.ViewModel
 
                   }
               };
+
+            Messenger.Default.Register<Messages.ValueMessage>(this, e => Subscriper.Schedule.FrequencyInterval = FrequencyIntervalList.Where(frequencyInterval => frequencyInterval.Checked).Sum(frequencyInterval => (int)frequencyInterval.FrequencyIntervalEnum));
 
             SelectionChangedCommand = new DelegateCommand(() => SelectionChanged());
 
@@ -202,10 +200,10 @@ namespace Valvovo.ReplicationCore.ViewModel
             {
                 if (Subscriper.DataBaseName != null)
                 {
-                    BrancheEnable = !SubscriberHelper.CheckSubscriber(Constants.SubsecriberLocalizationKey, publisher, Subscriper.DataBaseName);
+                    BrancheEnable = !SubscriberHelper.CheckSubscriber(Constants.Constants.SubsecriberLocalizationKey, publisher, Subscriper.DataBaseName);
                     if (!BrancheEnable)
                     {
-                        Subscriper.HostName = SubscriberHelper.GetSubscriberHostName(Constants.SubsecriberLocalizationKey, publisher, Subscriper.DataBaseName);
+                        Subscriper.HostName = SubscriberHelper.GetSubscriberHostName(Constants.Constants.SubsecriberLocalizationKey, publisher, Subscriper.DataBaseName);
                     }
                 }
             }
@@ -213,7 +211,7 @@ namespace Valvovo.ReplicationCore.ViewModel
             {
                 if (Subscriper.DataBaseName != null)
                 {
-                    Subscriper.HostName = SubscriberHelper.GetSubscriberHostName(Constants.SubsecriberLocalizationKey, publisher, Subscriper.DataBaseName);
+                    Subscriper.HostName = SubscriberHelper.GetSubscriberHostName(Constants.Constants.SubsecriberLocalizationKey, publisher, Subscriper.DataBaseName);
                 }
             }
 
@@ -256,7 +254,7 @@ namespace Valvovo.ReplicationCore.ViewModel
             // Raise Error and cancel if a new subscription will exceed the availabe subscription count
             if (m_AvailableSubscriberCount < SubscriberHelper.GetSubscribersCount())
             {
-                ValvovoMessageBox.ErrOk(Localizer.GetString(Constants.ExceedSubscribersCountLocalizationKey));
+                ValvovoMessageBox.ErrOk(Localizer.GetString(Constants.Constants.ExceedSubscribersCountLocalizationKey));
                 return false;
             }
 
@@ -277,7 +275,7 @@ namespace Valvovo.ReplicationCore.ViewModel
         {
             if (wizardFinishInternal())
             {
-                ValvovoMessageBox.InfoBox(Localizer.GetString(Constants.ExecutedSuccessfullyLocalizationKey));
+                ValvovoMessageBox.InfoBox(Localizer.GetString(Constants.Constants.ExecutedSuccessfullyLocalizationKey));
                 e.Cancel = false;
             }
             else
@@ -287,7 +285,7 @@ namespace Valvovo.ReplicationCore.ViewModel
         }
         public void wizardCancel(object sender, CancelEventArgs e)
         {
-            if (ValvovoMessageBox.WarnYesNo(Localizer.GetString(Constants.Msg_Exit_Wizard)) == MessageBoxResult.No)
+            if (ValvovoMessageBox.WarnYesNo(Localizer.GetString(Constants.Constants.Msg_Exit_Wizard)) == MessageBoxResult.No)
                 e.Cancel = true;
             else
             {
@@ -320,14 +318,14 @@ namespace Valvovo.ReplicationCore.ViewModel
 
                 if (!serverSelected || !dbSelected || !hostAdded || !fileSelected)
                 {
-                    ValvovoMessageBox.ErrOk(Localizer.GetString(Constants.Msg_Select_Server_Database));
+                    ValvovoMessageBox.ErrOk(Localizer.GetString(Constants.Constants.Msg_Select_Server_Database));
                     e.Cancel = true;
                     return;
                 }
 
-                if (!SubscriberHelper.CheckServerConnection(Subscriper.Server))
+                if (!ServerHelper2.TestConnection(Subscriper.Server))
                 {
-                    ValvovoMessageBox.ErrOk(Localizer.GetString(Constants.Msg_No_DB_Found));
+                    ValvovoMessageBox.ErrOk(Localizer.GetString(Constants.Constants.Msg_No_DB_Found));
                     e.Cancel = true;
                     return;
                 }

@@ -6,7 +6,6 @@ using System.Runtime.Versioning;
 using System.Windows;
 using System.Windows.Controls;
 using Valvovo.ReplicationCore.Models;
-using Valvovo.Data.Extension;
 using DevExpress.Mvvm;
 using Valvovo.ReplicationCore.Helper;
 using Valvovo.ReplicationCore.BaseTypes;

@@ -5,22 +5,25 @@ using System.Data.Sql;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Threading.Tasks;
-using Valvovo.Data.Helper;
 using Valvovo.ReplicationCore.BaseTypes;
 using Valvovo.ReplicationCore.Helper;
 using Valvovo.ReplicationCore.Properties;
 using Valvovo.Net.Interop;
 using Valvovo.ReplicationCore.Models;
 using Valvovo.Net.Localization;
-using DevExpress.Mvvm.Native;
 using Microsoft.SqlServer.Management.Common;
-using DevExpress.Xpf.Controls.Native;
 
 
 namespace Valvovo.ReplicationCore.ViewModel
 {
     public class ServerCardViewModel : ValvovoCard
     {
+        public ServerCardViewModel(DevExpress.Xpf.Core.DXWindow window)
+            : base(window, "serverconnections")
+        {
+            GetAsyncAvaliableConnection();
+        }
+
         public async void GetAsyncAvaliableConnection()
         {
             // Run method from Task Parallel Library (TPL).
@@ -65,19 +68,19 @@ namespace Valvovo.ReplicationCore.ViewModel
             {
                 return false;
             }
-            if (!DbHelper.IswinLogin(Server))
+            if (!ServerHelper2.TestConnection(Server))
             {
                 ValvovoMessageBox.ErrOk(Localizer.GetString(LayoutSr.SqlServerAuthOnly));
                 return false;  
             }
 
-            if (DbHelper.FindServerName(Server.ServerName, Server.ServerId)!=null)
+            if (ServerHelper2.GetServerByName(Server.ServerName, Server.ServerId)!=null)
             {
                 ValvovoMessageBox.ErrOk(Localizer.GetString(LayoutSr.DuplicateServerName));
                 return false;
             }
 
-            if (!DbHelper.CheckServername (Server.DisplayName, Server.ServerId))
+            if (!ServerHelper2.IsServerNameAvailable(Server.DisplayName, Server.ServerId))
             {
                 ValvovoMessageBox.ErrOk(Localizer.GetString(LayoutSr.DuplicateDisplayName));
                 return false;
@@ -96,9 +99,9 @@ namespace Valvovo.ReplicationCore.ViewModel
             LinkedServer.InstanceName = Server.ServerName + Server.Number.ToString();
             LinkedServerHelper.DeleteLinkedServer(LinkedServer);
 
-            if (!DbHelper.IsDependentOnReplication(Server) && Number != 1)
+            if (!SubscriberHelper.CheckSubscriber("%", Server.ServerName) && Number != 1)
             {
-                if (DbHelper.DeleteServer(Server))
+                if (ServerHelper2.Delete(Server))
                 {
                     ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardDeleteSuccess));
                 }
@@ -138,7 +141,7 @@ namespace Valvovo.ReplicationCore.ViewModel
                         Server.Connection = LinkedServer.InstanceName;
                     }
 
-                    if (DbHelper.InsertServer(Server))
+                    if (ServerHelper2.Save(Server))
                     {
                         ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardSaveRecord));
                     }
@@ -181,7 +184,7 @@ namespace Valvovo.ReplicationCore.ViewModel
 
                 
 
-                if (DbHelper.UpdateServer(Server))
+                if (ServerHelper2.RemoteSave(Server))
                 {
                     ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardDeleteSuccess));
                 }
@@ -190,12 +193,12 @@ namespace Valvovo.ReplicationCore.ViewModel
 
         public override void GetCurrentRec(Guid Rec)
         {
-            Server = DbHelper.GetServer(Rec);
+            Server = ServerHelper2.GetServer(Rec);
         }
         ObservableCollection<string> FillAvaliableConnection()
         {
             
-            return AvaliableConnection= new ObservableCollection<string>(DbHelper.GetAvaliableConnection());
+            return AvaliableConnection= new ObservableCollection<string>(ServerHelper2.GetLocalDataBaseList());
             
         }
 

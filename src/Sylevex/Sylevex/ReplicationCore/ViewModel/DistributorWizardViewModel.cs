@@ -62,7 +62,7 @@ namespace Valvovo.ReplicationCore.ViewModel
                 return false;
             }
 
-            if (!ServerInfoHelper.IsValidServerConfiguration(Distributor.Server))
+            if (!ServerHelper2.TestConnection(Distributor.Server))
             {
                 ValvovoMessageBox.ErrOk(Localizer.GetString(ReplicationStringTable.ServerInfoIsWrong));
                 return false;
@@ -94,7 +94,7 @@ namespace Valvovo.ReplicationCore.ViewModel
         public void WizardNext(object sender, CancelEventArgs e)
         {
             var distibutorWizard = sender as Wizard;
-            if (distibutorWizard?.SelectedIndex == 1 && !ServerCredentialHelper.IsValidServerConfiguration(Distributor.WindowsLogin,
+            if (distibutorWizard?.SelectedIndex == 1 && !CredentialValidator.ValidateCredentials(Distributor.WindowsLogin,
                     Distributor.WindowsPassword))
             {
                 ValvovoMessageBox.ErrOk(Localizer.GetString(ReplicationStringTable.ServerCredentialIsRequired));
@@ -146,7 +146,7 @@ namespace Valvovo.ReplicationCore.ViewModel
 
         private bool InsertReplicationInfo()
         {
-            return ServerCredentialHelper.IsValidServerConfiguration(Distributor.WindowsLogin,
+            return CredentialValidator.ValidateCredentials(Distributor.WindowsLogin,
                        Distributor.WindowsPassword) && DistributorHelper.CreateDistributor(Distributor) &&
                    DistributorHelper.AddDistributor(Distributor) &&
                    CommonMethod.DeleteValvovoIndexTable();

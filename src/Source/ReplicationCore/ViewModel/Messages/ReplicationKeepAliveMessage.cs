@@ -1,0 +1,12 @@
+namespace Valvovo.ReplicationCore.ViewModel.Messages
+{
+    public class ReplicationKeepAliveMessage
+    {
+        public string Message { get; set; }
+
+        public string GetMessege()
+        {
+            return Message;
+        }
+    }
+}
