@@ -100,7 +100,7 @@ namespace Valvovo.Net
             public static string ServerPassword { get; set; }
 
             /// <summary>
-            /// The connection string of the file's database, in SqlClient syntax.
+            /// The connection string of the file's database, in SqlClient syntax, unencrypted as SMO's strings are.
             /// </summary>
             public static string ConnectionString
             {
@@ -109,6 +109,7 @@ namespace Valvovo.Net
                     DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
                     builder.Add("Data Source", ServerName ?? string.Empty);
                     builder.Add("Initial Catalog", DatabaseName ?? string.Empty);
+                    builder.Add("Encrypt", "False");
                     if (ServerPassword == null)
                     {
                         builder.Add("Integrated Security", "True");

@@ -1,10 +1,7 @@
 // Stand-in for the Valvovo.Net host framework (Valvovo.Net): the real framework is not available here. Only the members this module calls.
 using System;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Reflection;
-
-// System.Data.SqlClient is marked obsolete in favour of Microsoft.Data.SqlClient; it is kept because the module uses it too.
-#pragma warning disable CS0618
 
 namespace Valvovo.Net
 {
@@ -40,6 +37,7 @@ namespace Valvovo.Net
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
             builder.DataSource = serverName;
             builder.InitialCatalog = "master";
+            builder.Encrypt = false;
             if (App.FileInfo.ServerPassword == null)
             {
                 builder.IntegratedSecurity = true;

@@ -1,6 +1,6 @@
 using System;
 using Valvovo.ReplicationCore.Helper.SqlDataHelper;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using Valvovo.ReplicationCore.Constants;
 using Valvovo.ReplicationCore.Extension;
 using Valvovo.ReplicationCore.Models;

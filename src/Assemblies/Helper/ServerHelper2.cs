@@ -4,7 +4,7 @@ using Valvovo.ReplicationCore.Models;
 using System;
 using System.Collections.Generic;
 using Microsoft.Data.Sql;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;
 

@@ -1,7 +1,7 @@
 using Valvovo.ReplicationCore.Extension;
 using Valvovo.ReplicationCore.Models;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Linq;
 using System.Runtime.CompilerServices;
 

@@ -1,5 +1,5 @@
 using Valvovo.ReplicationCore.Models;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Runtime.CompilerServices;
 
 namespace Valvovo.ReplicationCore.Helper

@@ -6,7 +6,7 @@ namespace Valvovo.ReplicationCore.Helper
     using Valvovo.ReplicationCore.Models;
     using System;
     using System.Collections.Generic;
-    using System.Data.SqlClient;
+    using Microsoft.Data.SqlClient;
     using System.IO;
     using System.Runtime.CompilerServices;
     using System.Windows;

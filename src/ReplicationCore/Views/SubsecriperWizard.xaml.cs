@@ -1,4 +1,4 @@
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Windows;
 using Valvovo.ReplicationCore.Models;
 using Valvovo.ReplicationCore.ViewModel;

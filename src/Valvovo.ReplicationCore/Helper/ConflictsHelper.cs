@@ -5,7 +5,7 @@ using Valvovo.ReplicationCore.Models;
 using Valvovo.ReplicationCore.Resource;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using System.Text;
 

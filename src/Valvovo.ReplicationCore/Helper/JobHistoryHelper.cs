@@ -5,7 +5,7 @@ using Valvovo.ReplicationCore.Helper.SqlDataHelper;
 using Valvovo.ReplicationCore.Models;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 
 namespace Valvovo.ReplicationCore.Helper
 {

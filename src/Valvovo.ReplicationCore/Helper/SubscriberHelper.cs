@@ -5,7 +5,7 @@ using Valvovo.ReplicationCore.Helper.SqlDataHelper;
 using Valvovo.ReplicationCore.Models;
 using Valvovo.ReplicationCore.Views;
 using System.Data;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
