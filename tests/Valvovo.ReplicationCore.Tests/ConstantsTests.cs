@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Valvovo.ReplicationCore.Tests
@@ -34,6 +35,24 @@ namespace Valvovo.ReplicationCore.Tests
                 Assert.False(string.IsNullOrWhiteSpace(info.TableName));
                 Assert.Contains(info.TableDesc, texts.Values);
                 Assert.DoesNotContain(info.TableDesc, texts.Keys);
+            }
+        }
+
+        // ReplicationScheduleHelper adds 18 values; @var6-@var8 are the subscriber server's security mode, login and password.
+        [Fact]
+        public void SubscriptionAgentsReceiveEveryValueWithTheSubscriberCredentials()
+        {
+            var branches = Constants.Constants.AcmAddReplicationJobSubscription.Split(new[] { " ELSE " }, StringSplitOptions.None);
+
+            Assert.Equal(2, branches.Length);
+            foreach (var branch in branches)
+            {
+                var arguments = Regex.Matches(branch, @"(@\w+) = (@var\d+)").Cast<Match>()
+                    .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
+                Assert.Equal(Enumerable.Range(1, 18).Select(i => "@var" + i), arguments.Values.OrderBy(v => int.Parse(v.Substring(4))));
+                Assert.Equal("@var6", arguments["@subscriber_security_mode"]);
+                Assert.Equal("@var7", arguments["@subscriber_login"]);
+                Assert.Equal("@var8", arguments["@subscriber_password"]);
             }
         }
     }

@@ -338,13 +338,14 @@ namespace Valvovo.ReplicationCore.Constants
             "IF @var1 = N'" + SameNode + "' " +
             "EXEC sp_addpushsubscription_agent @publication = @var1, @subscriber = @var2, @subscriber_db = @var3, " +
             "@job_login = @var4, @job_password = @var5, " +
+            "@subscriber_security_mode = @var6, @subscriber_login = @var7, @subscriber_password = @var8, " +
             "@frequency_type = @var9, @frequency_interval = @var10, @frequency_relative_interval = @var11, " +
             "@frequency_recurrence_factor = @var12, @frequency_subday = @var13, @frequency_subday_interval = @var14, " +
             "@active_start_time_of_day = @var15, @active_end_time_of_day = @var16, @active_start_date = @var17, @active_end_date = @var18 " +
             "ELSE " +
             "EXEC sp_addmergepushsubscription_agent @publication = @var1, @subscriber = @var2, @subscriber_db = @var3, " +
             "@job_login = @var4, @job_password = @var5, " +
-            "@publisher_security_mode = @var6, @publisher_login = @var7, @publisher_password = @var8, " +
+            "@subscriber_security_mode = @var6, @subscriber_login = @var7, @subscriber_password = @var8, " +
             "@frequency_type = @var9, @frequency_interval = @var10, @frequency_relative_interval = @var11, " +
             "@frequency_recurrence_factor = @var12, @frequency_subday = @var13, @frequency_subday_interval = @var14, " +
             "@active_start_time_of_day = @var15, @active_end_time_of_day = @var16, @active_start_date = @var17, @active_end_date = @var18";
@@ -369,7 +370,7 @@ namespace Valvovo.ReplicationCore.Constants
             "SELECT name FROM sys.servers WHERE is_linked = 1 AND data_source = @var1 AND name = @var2";
 
         public static readonly string AcmAddLinkedServerLogin =
-            "EXEC sp_addlinkedsrvlogin @rmtsrvname = @var1, @useself = N'False', @locallogin = NULL, @rmtuser = @var2, @rmtpassword = @var3";
+            "IF @var2 <> N'' EXEC sp_addlinkedsrvlogin @rmtsrvname = @var1, @useself = N'False', @locallogin = NULL, @rmtuser = @var2, @rmtpassword = @var3";
 
         public static readonly string MappingTblDistributors =
             "SELECT d.DistributorId, d.ServerId, d.WindowsLogin, d.WindowsPassword, d.IsDistributorCreated, d.ArchivalWorkingDirectory, " +

@@ -159,7 +159,7 @@ WHERE a.name = @var1 AND a.conflict_table = @var2";
             List<string> columns;
             var winner = ReadConflictRow("SELECT * FROM " + sourceTable + " WHERE " + rowGuidColumn + " = @var1", rowGuid, out columns);
             List<string> loserColumns;
-            var loser = ReadConflictRow("SELECT TOP (1) * FROM " + conflictTableName + " WHERE " + rowGuidColumn + " = @var1 ORDER BY MSrepl_create_time DESC", rowGuid, out loserColumns);
+            var loser = ReadConflictRow("SELECT TOP (1) * FROM " + conflictTableName + " WHERE " + rowGuidColumn + " = @var1", rowGuid, out loserColumns);
 
             foreach (var column in columns)
             {

@@ -252,7 +252,7 @@ namespace Valvovo.ReplicationCore.ViewModel
         private bool wizardFinishInternal()
         {
             // Raise Error and cancel if a new subscription will exceed the availabe subscription count
-            if (m_AvailableSubscriberCount < SubscriberHelper.GetSubscribersCount())
+            if (m_AvailableSubscriberCount <= SubscriberHelper.GetSubscribersCount())
             {
                 ValvovoMessageBox.ErrOk(Localizer.GetString(Constants.Constants.ExceedSubscribersCountLocalizationKey));
                 return false;
