@@ -23,6 +23,8 @@ namespace Valvovo.ReplicationCore.Views
 			if (ReplicationMangerWndViewModel.ResetLayout) {
 				ReplicationMangerWndViewModel.ResetLayout = false;
 				dlmReplicationManger.SaveLayoutToXml(Constants.Constants.LayoutMangerFilePath);
+			} else if (System.IO.File.Exists(Constants.Constants.LayoutMangerFilePath)) {
+				dlmReplicationManger.RestoreLayoutFromXml(Constants.Constants.LayoutMangerFilePath);
 			}
 			this.Dispatcher.UnhandledException += async (sender, e) => {
 				e.Handled = true;

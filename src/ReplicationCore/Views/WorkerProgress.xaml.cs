@@ -18,6 +18,7 @@ namespace Valvovo.ReplicationCore.Views
         {
             InitializeComponent();
             CancelCommand = new DelegateCommand(CmCancel);
+            DataContext = this;
             storeFile = sf;
         }
 

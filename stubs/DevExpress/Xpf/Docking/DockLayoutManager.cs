@@ -1,17 +1,19 @@
 // Stand-in for DevExpress WPF (DevExpress.Xpf.Docking): the real library is not available here. Only the members this module calls.
 using System;
-using System.Globalization;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
+using System.Xml.Linq;
 
 namespace DevExpress.Xpf.Docking
 {
     /// <summary>
-    /// The container of the docked panels; here a grid whose layout (its rows, columns and the sizes of its named parts)
-    /// can be written to an XML file.
+    /// The container of the docked panels; here a grid whose layout (the widths of its columns and the heights of its rows,
+    /// which the splitters change) can be written to an XML file and read back.
     /// </summary>
     public class DockLayoutManager : System.Windows.Controls.Grid
     {
@@ -37,13 +39,11 @@ namespace DevExpress.Xpf.Docking
             {
                 writer.WriteStartDocument();
                 writer.WriteStartElement("DockLayoutManager");
-                WriteAttribute(writer, "Name", Name);
                 writer.WriteStartElement("ColumnDefinitions");
                 foreach (ColumnDefinition column in ColumnDefinitions)
                 {
                     writer.WriteStartElement("Column");
-                    WriteAttribute(writer, "Width", column.Width.ToString());
-                    WriteAttribute(writer, "ActualWidth", Format(column.ActualWidth));
+                    writer.WriteAttributeString("Width", column.Width.ToString());
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
@@ -51,69 +51,33 @@ namespace DevExpress.Xpf.Docking
                 foreach (RowDefinition row in RowDefinitions)
                 {
                     writer.WriteStartElement("Row");
-                    WriteAttribute(writer, "Height", row.Height.ToString());
-                    WriteAttribute(writer, "ActualHeight", Format(row.ActualHeight));
+                    writer.WriteAttributeString("Height", row.Height.ToString());
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
-                foreach (UIElement child in Children)
-                {
-                    FrameworkElement element = child as FrameworkElement;
-                    if (element != null)
-                    {
-                        WriteItem(writer, element);
-                    }
-                }
                 writer.WriteEndElement();
                 writer.WriteEndDocument();
             }
         }
 
-        private static void WriteItem(XmlWriter writer, FrameworkElement element)
+        /// <summary>
+        /// Reads back the layout that SaveLayoutToXml wrote at path: the column widths and row heights, in their order.
+        /// Bindings on the definitions are kept.
+        /// </summary>
+        public void RestoreLayoutFromXml(string path)
         {
-            writer.WriteStartElement("Item");
-            WriteAttribute(writer, "Type", element.GetType().Name);
-            WriteAttribute(writer, "Name", element.Name);
-            WriteAttribute(writer, "Row", System.Windows.Controls.Grid.GetRow(element).ToString(CultureInfo.InvariantCulture));
-            WriteAttribute(writer, "Column", System.Windows.Controls.Grid.GetColumn(element).ToString(CultureInfo.InvariantCulture));
-            WriteAttribute(writer, "Width", Format(element.ActualWidth));
-            WriteAttribute(writer, "Height", Format(element.ActualHeight));
-            WriteAttribute(writer, "Visibility", element.Visibility.ToString());
-            WriteNamedDescendants(writer, element);
-            writer.WriteEndElement();
-        }
-
-        private static void WriteNamedDescendants(XmlWriter writer, DependencyObject parent)
-        {
-            foreach (object child in LogicalTreeHelper.GetChildren(parent))
+            XElement layout = XDocument.Load(path).Root;
+            GridLengthConverter converter = new GridLengthConverter();
+            List<string> widths = layout.Elements("ColumnDefinitions").Elements("Column").Select(c => (string)c.Attribute("Width")).ToList();
+            for (int i = 0; i < Math.Min(widths.Count, ColumnDefinitions.Count); i++)
             {
-                FrameworkElement childElement = child as FrameworkElement;
-                if (childElement == null)
-                {
-                    continue;
-                }
-                if (string.IsNullOrEmpty(childElement.Name))
-                {
-                    WriteNamedDescendants(writer, childElement);
-                }
-                else
-                {
-                    WriteItem(writer, childElement);
-                }
+                ColumnDefinitions[i].SetCurrentValue(ColumnDefinition.WidthProperty, converter.ConvertFromInvariantString(widths[i]));
             }
-        }
-
-        private static void WriteAttribute(XmlWriter writer, string name, string value)
-        {
-            if (!string.IsNullOrEmpty(value))
+            List<string> heights = layout.Elements("RowDefinitions").Elements("Row").Select(r => (string)r.Attribute("Height")).ToList();
+            for (int i = 0; i < Math.Min(heights.Count, RowDefinitions.Count); i++)
             {
-                writer.WriteAttributeString(name, value);
+                RowDefinitions[i].SetCurrentValue(RowDefinition.HeightProperty, converter.ConvertFromInvariantString(heights[i]));
             }
-        }
-
-        private static string Format(double value)
-        {
-            return value.ToString("R", CultureInfo.InvariantCulture);
         }
     }
 }
