@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Xml;
 using System.Xml.Linq;
 
 namespace Valvovo.Net.Data
@@ -85,28 +84,15 @@ namespace Valvovo.Net.Data
             {
                 return store;
             }
-            try
+            XDocument document = XDocument.Load(path);
+            foreach (XElement option in document.Root.Elements("Option"))
             {
-                XDocument document = XDocument.Load(path);
-                foreach (XElement option in document.Root.Elements("Option"))
+                string key = (string)option.Attribute("Key");
+                string value = (string)option.Attribute("Value");
+                if (key != null && value != null)
                 {
-                    string key = (string)option.Attribute("Key");
-                    string value = (string)option.Attribute("Value");
-                    if (key != null && value != null)
-                    {
-                        store[key] = value;
-                    }
+                    store[key] = value;
                 }
-            }
-            catch (XmlException)
-            {
-                // A damaged file: start again from an empty store; the next save replaces it.
-            }
-            catch (IOException)
-            {
-            }
-            catch (UnauthorizedAccessException)
-            {
             }
             return store;
         }
@@ -122,9 +108,7 @@ namespace Valvovo.Net.Data
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
-                string temporary = path + ".tmp";
-                new XDocument(root).Save(temporary);
-                File.Move(temporary, path, true);
+                new XDocument(root).Save(path);
             }
             catch (IOException)
             {

@@ -3,7 +3,6 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Text;
 
 namespace ValvovoLogging.Model
@@ -31,10 +30,6 @@ namespace ValvovoLogging.Model
             text.AppendLine("Instance: " + (instance == null ? "(none)" : instance.ToString()));
             text.AppendLine("Assembly: " + (assembly == null ? "(none)" : assembly.FullName));
             text.AppendLine("Process: " + DescribeProcess(process));
-            text.AppendLine("Machine: " + Environment.MachineName);
-            text.AppendLine("OS: " + RuntimeInformation.OSDescription);
-            text.AppendLine("Runtime: " + RuntimeInformation.FrameworkDescription);
-            text.AppendLine("Culture: " + CultureInfo.CurrentCulture.Name + " / UI " + CultureInfo.CurrentUICulture.Name);
             text.AppendLine();
             text.AppendLine(exception == null ? "(no exception)" : exception.ToString());
             report = text.ToString();

@@ -1,8 +1,6 @@
 // Stand-in for DevExpress WPF (DevExpress.Xpf.Grid): the real library is not available here. Only the members this module calls.
 using System;
-using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 
 namespace DevExpress.Xpf.Grid
@@ -28,7 +26,7 @@ namespace DevExpress.Xpf.Grid
             {
                 return;
             }
-            GridCellValidationEventArgs args = new GridCellValidationEventArgs(GetEditedValue(e.EditingElement), e.Row.Item, e.Column);
+            GridCellValidationEventArgs args = new GridCellValidationEventArgs();
             // The grid writes the edit to the row right after this event: report it once that is done,
             // so that handlers reading the row see the new value.
             Dispatcher.BeginInvoke(DispatcherPriority.DataBind, new Action(delegate
@@ -39,31 +37,6 @@ namespace DevExpress.Xpf.Grid
                     view.RaiseValidateCell(args);
                 }
             }));
-        }
-
-        private static object GetEditedValue(FrameworkElement editingElement)
-        {
-            TextBox textBox = editingElement as TextBox;
-            if (textBox != null)
-            {
-                return textBox.Text;
-            }
-            ToggleButton toggle = editingElement as ToggleButton;
-            if (toggle != null)
-            {
-                return toggle.IsChecked;
-            }
-            ComboBox comboBox = editingElement as ComboBox;
-            if (comboBox != null)
-            {
-                return comboBox.SelectedItem ?? comboBox.Text;
-            }
-            ContentPresenter presenter = editingElement as ContentPresenter;
-            if (presenter != null)
-            {
-                return presenter.Content;
-            }
-            return null;
         }
     }
 }
