@@ -16,7 +16,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             DataExecuter executer = new DataExecuter();
             string txtQuery = XorString(22046);
-            SqlDataReader dr = executer.ExecQuery(txtQuery);
+            using SqlDataReader dr = executer.ExecQuery(txtQuery);
 
             if (dr != null && dr.HasRows)
             {
@@ -74,6 +74,7 @@ namespace Valvovo.ReplicationCore.Helper
                 var guid = ConflictsHelper.AddConflictJob(subscriber.Server, subscriber.DataBaseName, publication);
                 if (!JobHistoryHelper.AlterSubsecriperJob(Net.App.FileInfo.DatabaseName, subscriber.DataBaseName, publication, guid))
                 {
+                    DeleteSubscriber(subscriber, publication);
                     return false;
                 }
             }
@@ -86,7 +87,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             DataExecuter executer = new DataExecuter();
             string txtQuery = XorString(22422);
-            SqlDataReader dr = executer.ExecQuery(txtQuery);
+            using SqlDataReader dr = executer.ExecQuery(txtQuery);
             bool res = true;
             if (dr != null)
             {
@@ -110,7 +111,11 @@ namespace Valvovo.ReplicationCore.Helper
                         subscr.Schedule.ActiveStartDate = Convert.ToInt32(dr["ActiveStartDate"].ToString());
                         subscr.Schedule.ActiveStartTimeOfDay = Convert.ToInt32(dr["ActiveStartTimeOfDay"].ToString());
 
-                        if (!SubscriberHelper.CheckSubscriber(publication, subscr.Server.ServerName, subscr.DataBaseName))
+                        if (subscr.Server == null)
+                        {
+                            res = false;
+                        }
+                        else if (!SubscriberHelper.CheckSubscriber(publication, subscr.Server.ServerName, subscr.DataBaseName))
                         {
                             if (CommonMethod.CheckSubscriberDbVersion(subscr.Server, subscr.DataBaseName))
                             {
@@ -118,6 +123,10 @@ namespace Valvovo.ReplicationCore.Helper
                                 if (AddSubscriber(subscr, publication))
                                 {
                                     DeleteRepSubscriberInfo((Guid)dr["RepSubscriberInfoGuid"]);
+                                }
+                                else
+                                {
+                                    res = false;
                                 }
                             }
                             else

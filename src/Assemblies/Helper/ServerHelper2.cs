@@ -62,8 +62,8 @@ namespace Valvovo.ReplicationCore.Helper
             var server = new ServerModel();
             var exec = new DataExecuter();
             var txtQuery = XorString(23946) + ServerId.ToSqlStr();
-            SqlDataReader dr = exec.ExecQuery(txtQuery);
-            if (dr.Read())
+            using SqlDataReader dr = exec.ExecQuery(txtQuery);
+            if (dr != null && dr.Read())
             {
                 server.ServerId = (Guid)dr["ServerId"];
                 server.ServerName = dr["ServerName"].ToString();
@@ -85,7 +85,7 @@ namespace Valvovo.ReplicationCore.Helper
             var exec = new DataExecuter();
             var txtQuery = XorString(24122) + ServerName.ToSqlStr() +
                            (ServerId == Guid.Empty ? "" : XorString(24218) + ServerId.ToSqlStr());
-            SqlDataReader dr = exec.ExecQuery(txtQuery);
+            using SqlDataReader dr = exec.ExecQuery(txtQuery);
             if (dr != null && dr.Read())
             {
                 server.ServerId = (Guid)dr["ServerId"];
@@ -107,7 +107,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             var exec = new DataExecuter();
             var txtQuery = XorString(24248) + ServerName.ToSqlStr() + XorString(24218) + ServerId.ToSqlStr();
-            SqlDataReader dr = exec.ExecQuery(txtQuery);
+            using SqlDataReader dr = exec.ExecQuery(txtQuery);
             if (dr != null && dr.HasRows)
             {
                 return false;
@@ -122,7 +122,7 @@ namespace Valvovo.ReplicationCore.Helper
             var list = new List<ServerModel>();
             var exec = new DataExecuter();
             var txtQuery = XorString(24364);
-            SqlDataReader dr = exec.ExecQuery(txtQuery);
+            using SqlDataReader dr = exec.ExecQuery(txtQuery);
             while (dr != null && dr.Read())
             {
                 var server = new ServerModel();
@@ -189,8 +189,8 @@ namespace Valvovo.ReplicationCore.Helper
         {
             var exec = new DataExecuter();
             var txtQuery = XorString(24638);
-            SqlDataReader dr = exec.ExecQuery(txtQuery);
-            if (dr.Read())
+            using SqlDataReader dr = exec.ExecQuery(txtQuery);
+            if (dr != null && dr.Read())
             {
                 return Convert.ToInt64(dr["Number"].ToString()) + 1;
             }
@@ -223,7 +223,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             var exec = new DataExecuter();
             var txtQuery = XorString(24756) + server.ServerName.ToSqlStr();
-            SqlDataReader dr = exec.ExecQuery(txtQuery);
+            using SqlDataReader dr = exec.ExecQuery(txtQuery);
             if (dr == null)
             {
                 return true;

@@ -32,7 +32,7 @@ namespace Valvovo.ReplicationCore.Helper
             dataExecuter.AddParam(server.ServerName);
             dataExecuter.AddParam(server.InstanceName);
             string query = Constants.Constants.AcmCheckLinkedServer;
-            SqlDataReader reader = dataExecuter.ExecQuery(query);
+            using SqlDataReader reader = dataExecuter.ExecQuery(query);
             if (reader != null && reader.Read())
             {
                 return false;

@@ -17,7 +17,8 @@ namespace Valvovo.ReplicationCore.Helper
             dataExecuter.AddParam(artical.Name);
             string query = Constants.Constants.AcmCheckPublisher;
 
-            if (!dataExecuter.ExecQuery(query).HasRows)
+            using SqlDataReader reader = dataExecuter.ExecQuery(query);
+            if (reader == null || !reader.HasRows)
             {
                 return false;
             }
@@ -31,7 +32,8 @@ namespace Valvovo.ReplicationCore.Helper
 
             string query = Constants.Constants.AcmCheckPublisherSnapShot + Constants.Constants.SameNode;
 
-            if (!dataExecuter.ExecQuery(query).HasRows)
+            using SqlDataReader reader = dataExecuter.ExecQuery(query);
+            if (reader == null || !reader.HasRows)
             {
                 return false;
             }
@@ -44,7 +46,7 @@ namespace Valvovo.ReplicationCore.Helper
             SqlDataHelper.DataExecuter dataExecuter = new SqlDataHelper.DataExecuter();
             List<ValvovoSubsecriperArticles> artical = new List<ValvovoSubsecriperArticles>();
             string query = Constants.Constants.AcmGetPublisher;
-            SqlDataReader reader = dataExecuter.ExecQuery(query);
+            using SqlDataReader reader = dataExecuter.ExecQuery(query);
             if (reader != null)
             {
                 while (reader.Read())
@@ -211,7 +213,8 @@ namespace Valvovo.ReplicationCore.Helper
             SqlDataHelper.DataExecuter dataExecuter = new SqlDataHelper.DataExecuter();      
             string query = Constants.Constants.AcmGetPublisher;
 
-            if (!dataExecuter.ExecQuery(query).HasRows)
+            using SqlDataReader reader = dataExecuter.ExecQuery(query);
+            if (reader == null || !reader.HasRows)
             {
                 return false;
             }

@@ -22,8 +22,8 @@ namespace Valvovo.ReplicationCore.Helper
             string query = Constants.Constants.AcmGetOption;
             SqlDataHelper.DataExecuter dataExecuter = new SqlDataHelper.DataExecuter();
             dataExecuter.AddParam(key);
-            SqlDataReader reader = dataExecuter.ExecQuery(query);
-            if (reader.Read())
+            using SqlDataReader reader = dataExecuter.ExecQuery(query);
+            if (reader != null && reader.Read())
             {
                 return reader[Constants.Constants.Value];
             }

@@ -31,7 +31,7 @@ namespace Valvovo.ReplicationCore.Helper
                 ValvovoConnection valvovoConnection = new ValvovoConnection(server.ServerName, server.ServerLogin, server.ServerPassword, server.DbAuthen == ServerModel.DbAuthenType.WINDOWS);
                 DataExecuter executer = new DataExecuter(valvovoConnection.GetConnection());
                 string str2 = string.Format((string) "SELECT count(*) as [count] FROM sys.databases WHERE name = '{0}'", (object) (databaseName ?? string.Empty).Replace("'", "''"));
-                SqlDataReader reader = executer.ExecQuery(str2);
+                using SqlDataReader reader = executer.ExecQuery(str2);
                 int result = 0;
                 if ((reader != null) && reader.Read())
                 {
@@ -50,8 +50,8 @@ namespace Valvovo.ReplicationCore.Helper
         {
             List<Tuple<string, string>> list = new List<Tuple<string, string>>();
             DataExecuter executer = new DataExecuter();
-            SqlDataReader reader = executer.ExecQuery((string) "SELECT Branchcode, BranchName, BranchName_loc FROM TBRANCH WITH(NOLOCK) WHERE BranchStatus = 1");
-            while (reader.Read())
+            using SqlDataReader reader = executer.ExecQuery((string) "SELECT Branchcode, BranchName, BranchName_loc FROM TBRANCH WITH(NOLOCK) WHERE BranchStatus = 1");
+            while (reader != null && reader.Read())
             {
                 string branchcode = reader[(string) "Branchcode"].ToString();
                 string str2 = (Valvovo.Net.App.Direction == FlowDirection.RightToLeft) ? reader[(string) "BranchName"].ToString() : reader[(string) "BranchName_loc"].ToString();
@@ -65,7 +65,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             DataExecuter executer = new DataExecuter(ac.GetConnection());
             string query = "SELECT name FROM sys.databases WHERE database_id > 4; SELECT name FROM master.sys.sysdatabases WHERE dbid > 4 AND OBJECT_ID(N'.dbo.TBUYSELL_AMINV') <> OBJECT_ID(N'dbo.TBUYSELL_AMINV')";
-            SqlDataReader reader = executer.ExecQuery(query);
+            using SqlDataReader reader = executer.ExecQuery(query);
             if (reader != null)
             {
                 while (reader.Read())
@@ -95,7 +95,7 @@ namespace Valvovo.ReplicationCore.Helper
                             Checked = Convert.ToInt16(reader[(string) "CHECKED"].ToString()) != 0
                         };
                     }
-                    reader = null;
+                    reader.Close();
                 }
             }
         }
@@ -169,7 +169,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             if (Valvovo.Net.Data.ValvovoDb.GetOption(Valvovo.ReplicationCore.Constants.Constants.OPActiveBranch, null) == "1")
             {
-                SqlDataReader reader = new DataExecuter().ExecQuery("SELECT TOP(1) BranchCode FROM TBBUYSELL_NAMWORKINGBRANCH WITH(NOLOCK)");
+                using SqlDataReader reader = new DataExecuter().ExecQuery("SELECT TOP(1) BranchCode FROM TBBUYSELL_NAMWORKINGBRANCH WITH(NOLOCK)");
                 if ((reader != null) && reader.HasRows)
                 {
                     return true;
@@ -207,7 +207,7 @@ namespace Valvovo.ReplicationCore.Helper
             double num2 = 0.0;
             DataExecuter executer = new DataExecuter();
             string query = "SELECT DatabaseCreationScriptVersion FROM TGENERAL WITH (NOLOCK)";
-            SqlDataReader reader = executer.ExecQuery(query);
+            using SqlDataReader reader = executer.ExecQuery(query);
             if ((reader != null) && reader.Read())
             {
                 num = Convert.ToDouble(reader[(string) "DatabaseCreationScriptVersion"].ToString());
@@ -216,7 +216,7 @@ namespace Valvovo.ReplicationCore.Helper
             DataExecuter executer2 = new DataExecuter(connection.GetConnection());
             query = "USE [" + (databaseName ?? string.Empty).Replace("]", "]]") + "]; ";
             query += "SELECT DatabaseCreationScriptVersion FROM TGENERAL WITH (NOLOCK) IF NOT EXISTS (SELECT DatabaseCreationScriptVersion FROM TGENERAL) BEGIN SELECT '1.0' AS DatabaseCreationScriptVersion END ";
-            SqlDataReader reader2 = executer2.ExecQuery(query);
+            using SqlDataReader reader2 = executer2.ExecQuery(query);
             if ((reader2 != null) && reader2.Read())
             {
                 num2 = Convert.ToDouble(reader2[(string) "DatabaseCreationScriptVersion"].ToString());
@@ -229,7 +229,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             string query = "SELECT * FROM TBuySell_Namwordb WHERE (dbName) = " + ValvovoExtension.ToSqlStr(Valvovo.Net.App.FileInfo.DatabaseName);
             DataExecuter executer = new DataExecuter();
-            SqlDataReader reader = executer.ExecQuery(query);
+            using SqlDataReader reader = executer.ExecQuery(query);
             if (reader != null && reader.Read())
             {
                 return true;

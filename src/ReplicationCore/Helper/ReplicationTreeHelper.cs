@@ -78,7 +78,7 @@ namespace Valvovo.ReplicationCore.Helper
                     };
                     yield return serverTreeModel;
 
-                    var subscribers = SubscriberHelper.GetSubscriberInfo(publishingArticle.Name);
+                    using var subscribers = SubscriberHelper.GetSubscriberInfo(publishingArticle.Name);
                     if (subscribers == null) continue;
                     while (subscribers.Read())
                     {
@@ -86,9 +86,9 @@ namespace Valvovo.ReplicationCore.Helper
 
                         dtExec.AddParam(subscribers["ServerConnectionID"].ToString());
                         var qryString = "select servername,ServerLogin,ServerPassword,DisplayName,DBAuthenType,Id as ServerID from serverconnections where Id = @var1";
-                        var dr = dtExec.ExecQuery(qryString);
+                        using var dr = dtExec.ExecQuery(qryString);
 
-                        if (dr.HasRows)
+                        if (dr != null && dr.HasRows)
                         {
                             dr.Read();
                             var subscriberServer = new ServerModel

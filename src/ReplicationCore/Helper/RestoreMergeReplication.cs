@@ -9,7 +9,7 @@ namespace Valvovo.ReplicationCore.Helper
             var executer = new SqlDataHelper.DataExecuter();
             var qery = @"select ARTICLE_NAME from dbo.VALVOVO_REPUBLISHING_ARTICLES";
 
-            var dr = executer.ExecQuery(qery);
+            using var dr = executer.ExecQuery(qery);
 
             if (dr != null)
             {
@@ -31,7 +31,8 @@ namespace Valvovo.ReplicationCore.Helper
 
                 #endregion
 
-                ExecPublishers(publisherModel);
+                if (!ExecPublishers(publisherModel))
+                    return false;
                 bool mrgSubResult=RestoreMergeSubscription.AddMergeSubscription();
                 if (!mrgSubResult)
                     return mrgSubResult;

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Microsoft.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using static Valvovo.Net.App;
@@ -105,7 +106,7 @@ namespace Valvovo.ReplicationCore.Helper.SqlDataHelper
             {
                 cmd.ExecuteNonQuery();
             }
-            catch (SqlException sqlException)
+            catch (Exception ex)
             {
                 result = false;
             }
@@ -126,12 +127,13 @@ namespace Valvovo.ReplicationCore.Helper.SqlDataHelper
             try
             {
                 cmd.CommandText = sql;
-                results = cmd.ExecuteReader();
+                results = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
                 counter = 1;
             }
             catch (Exception ex)
             {
+                conn.Close();
                 return null;
             }
 
@@ -153,6 +155,10 @@ namespace Valvovo.ReplicationCore.Helper.SqlDataHelper
             catch (Exception ex)
             {
                 return  null;
+            }
+            finally
+            {
+                conn.Close();
             }
 
             return results;

@@ -47,8 +47,8 @@ namespace Valvovo.ReplicationCore.Helper
             var q = @"EXEC distribution.sys.sp_MSenum_subscription @publisher = '" + EscapeSqlLiteral(publisherServer)
                     + "', @publisher_db = '" + EscapeSqlLiteral(publisherDB)
                     + "', @publication = '" + EscapeSqlLiteral(publication) + "'";
-            var res = con.ExecQuery(q);
-            while (res.Read())
+            using var res = con.ExecQuery(q);
+            while (res != null && res.Read())
             {
                 if (res["subscriber_db"].ToString() == subscriberDb)
                 {
@@ -72,8 +72,8 @@ namespace Valvovo.ReplicationCore.Helper
 				  FROM distribution.dbo.MSdistribution_history
 				  WHERE agent_id= '" + EscapeSqlLiteral(GetSubscriberAgentName(FileInfo.ServerName, publisherDb, artcleName, subscriberDb))
                     + "' AND DATEDIFF(hour,[time],GETDATE())<" + hours + @"AND session_type=" + session_type;
-            var res = con.ExecQuery(q);
-            while (res.Read())
+            using var res = con.ExecQuery(q);
+            while (res != null && res.Read())
             {
                 var item = new JobHistoryModel()
                 {
@@ -93,8 +93,8 @@ namespace Valvovo.ReplicationCore.Helper
         {
             var con = new DataExecuter();
             var q = @"EXEC sp_MSenum_snapshotagents";
-            var res = con.ExecQuery(q);
-            while (res.Read())
+            using var res = con.ExecQuery(q);
+            while (res != null && res.Read())
             {
                 if (res["publication"].ToString() == publication && res["publisher_db"].ToString() == publisherDB)
                 {
@@ -117,7 +117,7 @@ namespace Valvovo.ReplicationCore.Helper
 				  WHERE agent_id= '" + EscapeSqlLiteral(GetSnapshotAgentName(publisherDb, artcleName))
                     + "' AND DATEDIFF(hour,[time],GETDATE())<" + hours + @"AND session_type=" + session_type;
 
-            var res = con.ExecQuery(q);
+            using var res = con.ExecQuery(q);
             if (res != null)
             {
                 while (res.Read())
@@ -202,7 +202,7 @@ namespace Valvovo.ReplicationCore.Helper
             con.AddParam(artical, null);
             con.AddParam(publisherDb, null);
             con.AddParam(subsecriberDb ?? string.Empty, null);
-            var res = con.ExecQuery(q);
+            using var res = con.ExecQuery(q);
             return res != null && res.HasRows;
         }
 
@@ -210,7 +210,7 @@ namespace Valvovo.ReplicationCore.Helper
         {
             var con = new DataExecuter();
             var q = @"exec sp_job_summary " + publisherDb.ToSqlStr();
-            var res = con.ExecQuery(q);
+            using var res = con.ExecQuery(q);
             if (res != null)
             {
                 int i = 0;

@@ -25,7 +25,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             var sql = SqlText.GetSubscriber;
 
-            var subsecribers = dataExecuter.ExecQuery(sql);
+            using var subsecribers = dataExecuter.ExecQuery(sql);
 
             if ((subsecribers == null) || (!subsecribers.HasRows))
                 return false;
@@ -44,7 +44,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             var sql = SqlText.GetSubscriber;
 
-            var subsecribers = dataExecuter.ExecQuery(sql);
+            using var subsecribers = dataExecuter.ExecQuery(sql);
 
             if ((subsecribers != null) && subsecribers.HasRows)
             {
@@ -72,7 +72,10 @@ namespace Valvovo.ReplicationCore.Helper
             if ((subsecribers != null) && subsecribers.HasRows)
                 return subsecribers;
             else
+            {
+                subsecribers?.Close();
                 return null;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -296,7 +299,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             var sql = "SELECT count(*) as n FROM  " + FileInfo.DatabaseName + ".[dbo].[valvovo_tb_Subscriber] ";
 
-            var subscribers = dataExecuter.ExecQuery(sql);
+            using var subscribers = dataExecuter.ExecQuery(sql);
 
             if ((subscribers == null) || (!subscribers.HasRows))
                 return result;

@@ -87,9 +87,9 @@ namespace Valvovo.ReplicationCore.Helper
         {
             SqlDataHelper.DataExecuter executer = new SqlDataHelper.DataExecuter();
              
-            var reader = executer.ExecQuery(Constants.Constants.MappingTblDistributors + @" 
+            using var reader = executer.ExecQuery(Constants.Constants.MappingTblDistributors + @" 
 					                                        WHERE IsRemoved= 0");
-            while (reader.Read())
+            while (reader != null && reader.Read())
             {
                 return (bool)reader["IsDistributorCreated"];
             }
@@ -103,7 +103,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             var sqlCommand = Constants.Constants.MappingTblDistributors + @" 
 					                                        WHERE IsRemoved= 0";
-            var reader = executer.ExecQuery(sqlCommand);
+            using var reader = executer.ExecQuery(sqlCommand);
             if (reader == null || reader.Read())//اگر توزیع کننده را یافت برمگرداند 
             {
                 return true;
@@ -115,10 +115,11 @@ namespace Valvovo.ReplicationCore.Helper
         public static DistributorModel GetDistributorServer()
         {
             SqlDataHelper.DataExecuter executer = new SqlDataHelper.DataExecuter();
-            var reader = executer.ExecQuery(Constants.Constants.MappingTblDistributors + @" 
+            using var reader = executer.ExecQuery(Constants.Constants.MappingTblDistributors + @" 
 					                                        WHERE IsRemoved= 0");
             DistributorModel distributorModel = new DistributorModel();
-            reader.Read();
+            if (reader == null || !reader.Read())
+                return distributorModel;
             distributorModel.WindowsLogin = reader["WindowsLogin"].ToString();
             distributorModel.WindowsPassword = ValvovoEncryption.Decrypt(reader["WindowsPassword"].ToString());
             distributorModel.DistributorId = (Guid)reader["DistributorId"];
@@ -134,7 +135,7 @@ namespace Valvovo.ReplicationCore.Helper
             SqlDataHelper.DataExecuter executer = new SqlDataHelper.DataExecuter();
             var sqlCommand = Constants.Constants.MappingTblDistributors + @" 
 					                                        WHERE IsRemoved= 0";
-            var reader = executer.ExecQuery(sqlCommand);
+            using var reader = executer.ExecQuery(sqlCommand);
             if (reader != null)
             {
                 if (!reader.Read())
@@ -151,7 +152,7 @@ namespace Valvovo.ReplicationCore.Helper
             SqlDataHelper.DataExecuter executer = new SqlDataHelper.DataExecuter();
             executer.AddParam(Constants.Constants.ValvovoDBName + LabelFa.Conflict);
             string sqlCommand = Constants.Constants.SQLTblConstraintLog + @" WHERE   job_name Like @var1 ";
-            var read = executer.ExecQuery(sqlCommand);
+            using var read = executer.ExecQuery(sqlCommand);
             if (read != null && read.HasRows)
             {
                 while (read.Read())
