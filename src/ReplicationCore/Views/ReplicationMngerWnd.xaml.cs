@@ -26,12 +26,14 @@ namespace Valvovo.ReplicationCore.Views
 			} else if (System.IO.File.Exists(Constants.Constants.LayoutMangerFilePath)) {
 				dlmReplicationManger.RestoreLayoutFromXml(Constants.Constants.LayoutMangerFilePath);
 			}
-			this.Dispatcher.UnhandledException += async (sender, e) => {
+			DispatcherUnhandledExceptionEventHandler reportCrash = async (sender, e) => {
 				e.Handled = true;
 				CrashLog log = new CrashLog(e.Exception, Assembly.GetExecutingAssembly(), Process.GetCurrentProcess(), "ReplicationManager", null);
 				await new CrashReportService().UploadCrash(log, string.Empty);
 				UnhandledException?.Invoke(this, new UnhandledExceptionEventArgs(e.Exception));
 			};
+			this.Dispatcher.UnhandledException += reportCrash;
+			Closed += (sender, e) => this.Dispatcher.UnhandledException -= reportCrash;
 		}
 	}
 }

@@ -142,8 +142,8 @@ namespace Valvovo.ReplicationCore.BaseTypes
         public long GetMaxCardNumber()
         {
             Valvovo.ReplicationCore.Helper.SqlDataHelper.DataExecuter db = new Valvovo.ReplicationCore.Helper.SqlDataHelper.DataExecuter();
-            var dr = db.ExecQuery("SELECT MAX(Number) AS Number FROM " + TableName);
-            if (dr.Read() && dr["Number"] != DBNull.Value)
+            using var dr = db.ExecQuery("SELECT MAX(Number) AS Number FROM " + TableName);
+            if (dr != null && dr.Read() && dr["Number"] != DBNull.Value)
             {
                 return Convert.ToInt64(dr["Number"].ToString());
             }
@@ -233,6 +233,7 @@ namespace Valvovo.ReplicationCore.BaseTypes
             if (IsDirty && !ValvovoMessageBox.CheckNavigate())
                 return;
             DoNew();
+            IsDirty = false;
             Number = LastRecord + 1;
         }
 
@@ -323,12 +324,13 @@ namespace Valvovo.ReplicationCore.BaseTypes
             string comm = "select CurRcdID=Id, Number  from  " + TableName +
             " where Number " + st + " " + Number.ToString() + " order by Number";
             comm += order;
-            var dr = db.ExecQuery(comm);
-            if (dr.Read())
+            using var dr = db.ExecQuery(comm);
+            if (dr != null && dr.Read())
             {
                 Guid CRec = (Guid)dr["CurRcdID"];
                 Number = Convert.ToInt64(dr["Number"].ToString());
                 GetCurrentRec(CRec);
+                IsDirty = false;
             }
         }
         /// <summary>
@@ -369,7 +371,7 @@ namespace Valvovo.ReplicationCore.BaseTypes
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetProperty(() => Number); }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set { SetProperty(() => Number, value); }
+            set { SetProperty(() => Number, value); }
         }
 
 
@@ -392,7 +394,7 @@ namespace Valvovo.ReplicationCore.BaseTypes
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetProperty(() => IsDirty); }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set
+            protected set
             {
                 SetProperty(() => IsDirty, value);
                 //اگر رکورد تغییر کرده باشد متن بستن به این معنی است که اگر بیشتر کلیک کنند تغییرت ذخیره نخواهد شد

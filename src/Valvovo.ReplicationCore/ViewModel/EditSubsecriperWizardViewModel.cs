@@ -151,6 +151,10 @@ namespace Valvovo.ReplicationCore.ViewModel
         private bool saveData()
         {
             const int Index = 0;
+            if (Subscriper.Packages.Count == 0)
+            {
+                return false;
+            }
             Subscriper.Server = Helper.ServerHelper2.GetSerevrList().Single(e => e.ServerName == Subscriper.Server.ServerName);
 
             Subscriper.Schedule.PublisherLogin = Subscriper.Server.ServerLogin;
@@ -208,7 +212,7 @@ namespace Valvovo.ReplicationCore.ViewModel
             int selectedIndex = (sender as DevExpress.Xpf.Controls.Wizard).SelectedIndex;
             if (selectedIndex == 0)
             {
-                if (Subscriper.Packages[0].Types.Count == 0)
+                if (Subscriper.Packages.Count == 0 || Subscriper.Packages[0].Types.Count == 0)
                 {
                     (sender as DevExpress.Xpf.Controls.Wizard).SelectedIndex = 1;
                 }

@@ -95,16 +95,16 @@ namespace Valvovo.ReplicationCore.ViewModel
             DeleteDistributorCommand = new DelegateCommand(DeleteDistributor, CanDeleteDistributor);
 
             // Job Monitoring
-            RunJobCommand = new DelegateCommand(RunJob);
-            RunJobCommandSub = new DelegateCommand(RunJobSub);
-            RunAllJobCommand = new DelegateCommand(RunAllJob);
+            RunJobCommand = new DelegateCommand(RunJob, IsJobNodeSelected);
+            RunJobCommandSub = new DelegateCommand(RunJobSub, IsJobNodeSelected);
+            RunAllJobCommand = new DelegateCommand(RunAllJob, IsJobNodeSelected);
 
             // Panel Message
             CloseNotificationPanelCommand = new DelegateCommand(CloseNotificationPanel);
-            DeletePublisherCommand = new DelegateCommand(DeletePublisher);
-            DeleteSubsecriperCommand = new DelegateCommand(DeleteSubsecriper);
+            DeletePublisherCommand = new DelegateCommand(DeletePublisher, IsJobNodeSelected);
+            DeleteSubsecriperCommand = new DelegateCommand(DeleteSubsecriper, IsJobNodeSelected);
             CloseReplicationCommand = new DelegateCommand(CloseReplication);
-            EditSubsecriperCommand = new DelegateCommand(EditSubsecriper);
+            EditSubsecriperCommand = new DelegateCommand(EditSubsecriper, IsJobNodeSelected);
             StopJobCommand = new DelegateCommand(StopJob, StopJobCommandCanExecute);
 
             // Handle Ribbon style change
@@ -175,6 +175,13 @@ namespace Valvovo.ReplicationCore.ViewModel
         private bool CanDeleteDistributor()
         {
             return _isDistributorFound;
+        }
+
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsJobNodeSelected()
+        {
+            return JobNode != null;
         }
 
         

@@ -8,7 +8,7 @@ namespace Valvovo.ReplicationCore.ViewModel.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return ((string)value).Split('\n')[0];
+            return ((string)value)?.Split('\n')[0];
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -299,10 +299,6 @@ namespace Valvovo.ReplicationCore.ViewModel
             //subscribtion type 
             if (currentIndex == 1)
             {
-                //skip second page in case of article transaction
-                if (CommonMethod.GetReplicationType() == ReplicationType.BranchesAndType)
-                    ((DevExpress.Xpf.Controls.Wizard)sender).SelectedIndex = 3;
-
                 bool serverSelected = Subscriper.Server.ServerName != string.Empty;
                 bool dbSelected = Subscriper.DataBaseName != string.Empty && Subscriper.DataBaseName != null;
                 bool fileSelected = true;
@@ -343,6 +339,10 @@ namespace Valvovo.ReplicationCore.ViewModel
                     e.Cancel = true;
                     return;
                 }
+
+                //skip second page in case of article transaction
+                if (CommonMethod.GetReplicationType() == ReplicationType.BranchesAndType)
+                    ((DevExpress.Xpf.Controls.Wizard)sender).SelectedIndex = 3;
 
                 Subscriper.Packages =
           new ObservableCollection<ValvovoSubsecriperArticles>

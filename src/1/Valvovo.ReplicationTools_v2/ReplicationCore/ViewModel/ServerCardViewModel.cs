@@ -45,7 +45,11 @@ namespace Valvovo.ReplicationCore.ViewModel
         public ServerModel Server
         {
             get { return GetProperty(() => Server); }
-            private set { SetProperty(() => Server, value); }
+            private set
+            {
+                SetProperty(() => Server, value);
+                value.PropertyChanged += (sender, e) => IsDirty = true;
+            }
         }
 
         public string ComboServerCursor
@@ -94,13 +98,13 @@ namespace Valvovo.ReplicationCore.ViewModel
 
         public override void DoDelete()
         {
-            LinkedServer LinkedServer=new LinkedServer();
-            LinkedServer.ServerName = Server.ServerName;
-            LinkedServer.InstanceName = Server.ServerName + Server.Number.ToString();
-            LinkedServerHelper.DeleteLinkedServer(LinkedServer);
-
             if (!SubscriberHelper.CheckSubscriber("%", Server.ServerName) && Number != 1)
             {
+                LinkedServer LinkedServer=new LinkedServer();
+                LinkedServer.ServerName = Server.ServerName;
+                LinkedServer.InstanceName = Server.ServerName + Server.Number.ToString();
+                LinkedServerHelper.DeleteLinkedServer(LinkedServer);
+
                 if (ServerHelper2.Delete(Server))
                 {
                     ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardDeleteSuccess));
@@ -143,6 +147,7 @@ namespace Valvovo.ReplicationCore.ViewModel
 
                     if (ServerHelper2.Save(Server))
                     {
+                        IsDirty = false;
                         ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardSaveRecord));
                     }
                     New();
@@ -186,6 +191,7 @@ namespace Valvovo.ReplicationCore.ViewModel
 
                 if (ServerHelper2.RemoteSave(Server))
                 {
+                    IsDirty = false;
                     ValvovoMessageBox.InfoBox(Localizer.GetString(LayoutSr.ServerCardDeleteSuccess));
                 }
             }
