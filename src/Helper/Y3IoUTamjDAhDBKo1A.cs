@@ -14,7 +14,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             try
             {
-                var principalContext = new PrincipalContext(ContextType.Domain);
+                using var principalContext = new PrincipalContext(ContextType.Domain);
 
                 var user = userName.Contains("\\") ? userName.Substring(userName.IndexOf("\\") + 1) : userName;
 
@@ -24,7 +24,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             try
             {
-                var principalContext = new PrincipalContext(ContextType.Machine);
+                using var principalContext = new PrincipalContext(ContextType.Machine);
 
                 var user = userName.Contains("\\") ? userName.Substring(userName.IndexOf("\\") + 1) : userName;
 

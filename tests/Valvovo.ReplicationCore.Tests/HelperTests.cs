@@ -46,7 +46,7 @@ namespace Valvovo.ReplicationCore.Tests
         [InlineData("", "A")]
         [InlineData("A", "B")]
         [InlineData("Y", "Z")]
-        [InlineData("Z", "AB")]
+        [InlineData("Z", "AA")]
         [InlineData("QB", "QC")]
         public void NewHostNameFollowsTheLast(string last, string next)
         {

@@ -42,8 +42,7 @@ namespace Valvovo.ReplicationCore.Helper
             exec.AddParam(server.ServerLogin);
             exec.AddParam(ValvovoEncryption.Encrypt(server.ServerPassword));
             exec.AddParam(server.Connection);
-            exec.ExecCommand(txtQuery);
-            return true;
+            return exec.ExecCommand(txtQuery);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -52,8 +51,7 @@ namespace Valvovo.ReplicationCore.Helper
             var txtQuery = XorString(23862);
             var exec = new DataExecuter();
             exec.AddParam(server.ServerId);
-            exec.ExecCommand(txtQuery);
-            return true;
+            return exec.ExecCommand(txtQuery);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -179,7 +177,7 @@ namespace Valvovo.ReplicationCore.Helper
                 var exec = new DataExecuter();
                 exec.AddParam(server.ServerId);
                 exec.AddParam(server.DisplayName);
-                exec.ExecCommand(txtQuery);
+                return exec.ExecCommand(txtQuery);
             }
             return true;
         }

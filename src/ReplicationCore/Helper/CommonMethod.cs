@@ -83,8 +83,8 @@ namespace Valvovo.ReplicationCore.Helper
                 int result = -1;
                 int.TryParse(branch, out result);
                 DataExecuter executer = new DataExecuter();
-                string query = "SELECT TYPENAME,TBTable.TYPEID,ISNULL(TBHelper.TYPEID,0) as [CHECKED] FROM " + tableName + " as TBTable with(nolock) Left Outer Join " + helperTable + " as TBHelper with(nolock) ON TBTable.TYPEID=TBHelper.TYPEID " + ((branch != null) ? " AND TBHelper.BranchCode = " + ValvovoExtension.ToSqlStr(branch) : string.Empty) + ((branch != null && result != 0) ? " OR TBTable.TYPEID = '" + branch.Replace("'", "''") + "'" : string.Empty) + " ORDER BY " + orderHelper;
-                SqlDataReader reader = executer.ExecQuery(query);
+                string query = "SELECT TYPENAME,TBTable.TYPEID,CASE WHEN TBHelper.TYPEID IS NULL THEN 0 ELSE 1 END as [CHECKED] FROM " + tableName + " as TBTable with(nolock) Left Outer Join " + helperTable + " as TBHelper with(nolock) ON TBTable.TYPEID=TBHelper.TYPEID " + ((branch != null) ? " AND TBHelper.BranchCode = " + ValvovoExtension.ToSqlStr(branch) : string.Empty) + ((branch != null && result != 0) ? " OR TBTable.TYPEID = '" + branch.Replace("'", "''") + "'" : string.Empty) + " ORDER BY " + orderHelper;
+                using SqlDataReader reader = executer.ExecQuery(query);
                 if (reader != null)
                 {
                     while (reader.Read())
@@ -95,7 +95,6 @@ namespace Valvovo.ReplicationCore.Helper
                             Checked = Convert.ToInt16(reader[(string) "CHECKED"].ToString()) != 0
                         };
                     }
-                    reader.Close();
                 }
             }
         }
@@ -151,10 +150,10 @@ namespace Valvovo.ReplicationCore.Helper
             do
             {
                 double digit = number - 26.0 * Math.Truncate(number / 26.0);
-                suffix += letters.Substring((int) digit, 1);
-                number = Math.Truncate(number / 26.0);
+                suffix = letters.Substring((int) digit, 1) + suffix;
+                number = Math.Truncate(number / 26.0) - 1.0;
             }
-            while (number > 0.0);
+            while (number >= 0.0);
             return svalue.Substring(0, svalue.Length - 1) + suffix;
         }
 
@@ -215,7 +214,7 @@ namespace Valvovo.ReplicationCore.Helper
             ValvovoConnection connection = new ValvovoConnection(server.ServerName, server.ServerLogin, server.ServerPassword, server.DbAuthen == ServerModel.DbAuthenType.WINDOWS);
             DataExecuter executer2 = new DataExecuter(connection.GetConnection());
             query = "USE [" + (databaseName ?? string.Empty).Replace("]", "]]") + "]; ";
-            query += "SELECT DatabaseCreationScriptVersion FROM TGENERAL WITH (NOLOCK) IF NOT EXISTS (SELECT DatabaseCreationScriptVersion FROM TGENERAL) BEGIN SELECT '1.0' AS DatabaseCreationScriptVersion END ";
+            query += "IF NOT EXISTS (SELECT DatabaseCreationScriptVersion FROM TGENERAL) BEGIN SELECT '1.0' AS DatabaseCreationScriptVersion END ELSE SELECT DatabaseCreationScriptVersion FROM TGENERAL WITH (NOLOCK) ";
             using SqlDataReader reader2 = executer2.ExecQuery(query);
             if ((reader2 != null) && reader2.Read())
             {
