@@ -11,7 +11,7 @@ using System.Windows.Threading;
 namespace Valvovo.ReplicationCore.Views
 {
 	/// <summary>
-	/// Interaction logic for ReplicationMngerWnd.xaml
+	/// Interaction logic for ReplicationMangerWnd.xaml
 	/// </summary>
 	public partial class ReplicationMangerWnd : DXRibbonWindow {
 		public event System.EventHandler<UnhandledExceptionEventArgs> UnhandledException;

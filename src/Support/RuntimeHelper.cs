@@ -1,0 +1,10 @@
+namespace Support
+{
+internal class RuntimeHelper
+{
+	static bool initialized = false;
+	internal static void Initialize()
+	{
+	}
+}
+}
