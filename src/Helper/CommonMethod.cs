@@ -20,7 +20,7 @@ namespace Valvovo.ReplicationCore.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CheckNetWorkDirectory(string directory)
         {
-            return ((!string.IsNullOrWhiteSpace(directory) && directory.StartsWith((string) @"\\")) && Directory.Exists(directory));
+            return ((!string.IsNullOrWhiteSpace(directory) && directory.StartsWith(@"\\")) && Directory.Exists(directory));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -30,12 +30,12 @@ namespace Valvovo.ReplicationCore.Helper
             {
                 ValvovoConnection valvovoConnection = new ValvovoConnection(server.ServerName, server.ServerLogin, server.ServerPassword, server.DbAuthen == ServerModel.DbAuthenType.WINDOWS);
                 DataExecuter executer = new DataExecuter(valvovoConnection.GetConnection());
-                string str2 = string.Format((string) "SELECT count(*) as [count] FROM sys.databases WHERE name = '{0}'", (object) (databaseName ?? string.Empty).Replace("'", "''"));
-                using SqlDataReader reader = executer.ExecQuery(str2);
+                string query = string.Format("SELECT count(*) as [count] FROM sys.databases WHERE name = '{0}'", (databaseName ?? string.Empty).Replace("'", "''"));
+                using SqlDataReader reader = executer.ExecQuery(query);
                 int result = 0;
                 if ((reader != null) && reader.Read())
                 {
-                    int.TryParse(reader[(string) "count"].ToString(), out result);
+                    int.TryParse(reader["count"].ToString(), out result);
                 }
                 return (result > 0);
             }
@@ -50,12 +50,12 @@ namespace Valvovo.ReplicationCore.Helper
         {
             List<Tuple<string, string>> list = new List<Tuple<string, string>>();
             DataExecuter executer = new DataExecuter();
-            using SqlDataReader reader = executer.ExecQuery((string) "SELECT Branchcode, BranchName, BranchName_loc FROM TBRANCH WITH(NOLOCK) WHERE BranchStatus = 1");
+            using SqlDataReader reader = executer.ExecQuery("SELECT Branchcode, BranchName, BranchName_loc FROM TBRANCH WITH(NOLOCK) WHERE BranchStatus = 1");
             while (reader != null && reader.Read())
             {
-                string branchcode = reader[(string) "Branchcode"].ToString();
-                string str2 = (Valvovo.Net.App.Direction == FlowDirection.RightToLeft) ? reader[(string) "BranchName"].ToString() : reader[(string) "BranchName_loc"].ToString();
-                list.Add(new Tuple<string, string>(branchcode, str2));
+                string branchcode = reader["Branchcode"].ToString();
+                string branchName = (Valvovo.Net.App.Direction == FlowDirection.RightToLeft) ? reader["BranchName"].ToString() : reader["BranchName_loc"].ToString();
+                list.Add(new Tuple<string, string>(branchcode, branchName));
             }
             return list;
         }
@@ -70,7 +70,7 @@ namespace Valvovo.ReplicationCore.Helper
             {
                 while (reader.Read())
                 {
-                    yield return reader[(string) "name"].ToString();
+                    yield return reader["name"].ToString();
                 }
             }
         }
@@ -90,9 +90,9 @@ namespace Valvovo.ReplicationCore.Helper
                     while (reader.Read())
                     {
                         yield return new ValvovoType { 
-                            TypeName = reader[(string) "TYPENAME"].ToString(),
-                            TypeId = (Guid) reader[(string) "TYPEID"],
-                            Checked = Convert.ToInt16(reader[(string) "CHECKED"].ToString()) != 0
+                            TypeName = reader["TYPENAME"].ToString(),
+                            TypeId = (Guid) reader["TYPEID"],
+                            Checked = Convert.ToInt16(reader["CHECKED"].ToString()) != 0
                         };
                     }
                 }
@@ -202,14 +202,14 @@ namespace Valvovo.ReplicationCore.Helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CheckSubscriberDbVersion(ServerModel server, string databaseName)
         {
-            double num = 0.0;
-            double num2 = 0.0;
+            double publisherVersion = 0.0;
+            double subscriberVersion = 0.0;
             DataExecuter executer = new DataExecuter();
             string query = "SELECT DatabaseCreationScriptVersion FROM TGENERAL WITH (NOLOCK)";
             using SqlDataReader reader = executer.ExecQuery(query);
             if ((reader != null) && reader.Read())
             {
-                num = Convert.ToDouble(reader[(string) "DatabaseCreationScriptVersion"].ToString());
+                publisherVersion = Convert.ToDouble(reader["DatabaseCreationScriptVersion"].ToString());
             }
             ValvovoConnection connection = new ValvovoConnection(server.ServerName, server.ServerLogin, server.ServerPassword, server.DbAuthen == ServerModel.DbAuthenType.WINDOWS);
             DataExecuter executer2 = new DataExecuter(connection.GetConnection());
@@ -218,9 +218,9 @@ namespace Valvovo.ReplicationCore.Helper
             using SqlDataReader reader2 = executer2.ExecQuery(query);
             if ((reader2 != null) && reader2.Read())
             {
-                num2 = Convert.ToDouble(reader2[(string) "DatabaseCreationScriptVersion"].ToString());
+                subscriberVersion = Convert.ToDouble(reader2["DatabaseCreationScriptVersion"].ToString());
             }
-            return ((num <= num2) ? true : false);
+            return (publisherVersion <= subscriberVersion);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,9 +33,8 @@ namespace Valvovo.ReplicationCore.Helper
 
                 if (!ExecPublishers(publisherModel))
                     return false;
-                bool mrgSubResult=RestoreMergeSubscription.AddMergeSubscription();
-                if (!mrgSubResult)
-                    return mrgSubResult;
+                if (!RestoreMergeSubscription.AddMergeSubscription())
+                    return false;
             }
             return true;
         }

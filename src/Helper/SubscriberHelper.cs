@@ -183,7 +183,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             if (subscriber.Packages[index].AddjobConflict)
             {
-                var jobId = ConflictsHelper.AddConflictJob(subscriber.Server, subscriber.DataBaseName, subscriber.Packages[index].Name);
+                ConflictsHelper.AddConflictJob(subscriber.Server, subscriber.DataBaseName, subscriber.Packages[index].Name);
             }
 
             return true;

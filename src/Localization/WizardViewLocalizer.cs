@@ -6,10 +6,10 @@ namespace Valvovo.ReplicationCore.Localization
 	{
 		protected override void PopulateStringTable()
 		{
-			AddString(WizardStringId.CancelButton, Valvovo.Net.Localization.Localizer.GetString("Cancel", (string)null));
-			AddString(WizardStringId.FinishButton, Valvovo.Net.Localization.Localizer.GetString("WizardFinishButtonText", (string)null));
-			AddString(WizardStringId.NextButton, Valvovo.Net.Localization.Localizer.GetString("Next", (string)null));
-			AddString(WizardStringId.PreviousButton, Valvovo.Net.Localization.Localizer.GetString("Previous", (string)null));
+			AddString(WizardStringId.CancelButton, Valvovo.Net.Localization.Localizer.GetString("Cancel", null));
+			AddString(WizardStringId.FinishButton, Valvovo.Net.Localization.Localizer.GetString("WizardFinishButtonText", null));
+			AddString(WizardStringId.NextButton, Valvovo.Net.Localization.Localizer.GetString("Next", null));
+			AddString(WizardStringId.PreviousButton, Valvovo.Net.Localization.Localizer.GetString("Previous", null));
 		}
 	}
 }

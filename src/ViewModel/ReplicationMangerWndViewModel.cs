@@ -89,7 +89,7 @@ namespace Valvovo.ReplicationCore.ViewModel
             // The new pubsbsc wizard.
             PublisherCommand = new DelegateCommand(ShowPublisher, CanShowPublisher);
             SubsecriperCommand = new DelegateCommand(ShowSubsecriper, CanShowSubsecriper);
-            SaveServerCommand = new DelegateCommand(SaveSelectedServer, saveServerCommand);
+            SaveServerCommand = new DelegateCommand(SaveSelectedServer, CanSaveServer);
 
             // Handle Distributor
             DeleteDistributorCommand = new DelegateCommand(DeleteDistributor, CanDeleteDistributor);
@@ -123,7 +123,7 @@ namespace Valvovo.ReplicationCore.ViewModel
 
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool saveServerCommand()
+        private bool CanSaveServer()
         {
             return ServerDetails != null;
         }
@@ -513,7 +513,7 @@ namespace Valvovo.ReplicationCore.ViewModel
             {
                 var crashLog = new ValvovoLogging.Model.CrashLog(ex, System.Reflection.Assembly.GetExecutingAssembly(), System.Diagnostics.Process.GetCurrentProcess(), "PublisherSubscriber", Valvovo.Net.Interop.ValvovoApi.GetVelmetixInstance());
                 var crashService = new ValvovoLogging.Service.CrashReportService();
-                var result = await crashService.UploadCrash(crashLog, string.Empty);
+                await crashService.UploadCrash(crashLog, string.Empty);
             }
             CheckAfterRefresh();
             ProssingStart = false;

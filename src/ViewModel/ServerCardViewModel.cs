@@ -66,9 +66,9 @@ namespace Valvovo.ReplicationCore.ViewModel
 
         public bool IsValid()
         {
-            bool isValid = Server.IsValid(!string.IsNullOrWhiteSpace(Server.ServerName), Localizer.GetString(LayoutSr.ServerCardFields), LayoutSr.ServerName);
-            bool isValid1 = Server.IsValid(!string.IsNullOrWhiteSpace(Server.DisplayName), Localizer.GetString(LayoutSr.ServerCardFields), LayoutSr.DisplayName);
-            if (!isValid || !isValid1)
+            bool isValidServerName = Server.IsValid(!string.IsNullOrWhiteSpace(Server.ServerName), Localizer.GetString(LayoutSr.ServerCardFields), LayoutSr.ServerName);
+            bool isValidDisplayName = Server.IsValid(!string.IsNullOrWhiteSpace(Server.DisplayName), Localizer.GetString(LayoutSr.ServerCardFields), LayoutSr.DisplayName);
+            if (!isValidServerName || !isValidDisplayName)
             {
                 return false;
             }
