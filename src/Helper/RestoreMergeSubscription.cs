@@ -52,7 +52,7 @@ namespace Valvovo.ReplicationCore.Helper
                 txtQuery += val == null ? XorString(2556) : val.ToString();
             }
 
-            var sql = XorString(22346) + publication.ToSqlStr() + XorString(14624) + subscriber.Server.ServerName.ToSqlStr() + XorString(14624) + subscriber.DataBaseName.ToSqlStr() + XorString(14624) + 75 + XorString(14624) + subscriber.HostName.ToSqlStr() + txtQuery + XorString(11872) + (subscriber.SyncType ? XorString(2556) : XorString(2562));
+            var sql = XorString(22346) + publication.ToSqlStr() + XorString(14624) + subscriber.Server.ServerName.ToSqlStr() + XorString(14624) + subscriber.DataBaseName.ToSqlStr() + XorString(14624) + Constants.Constants.Priority + XorString(14624) + subscriber.HostName.ToSqlStr() + txtQuery + XorString(11872) + (subscriber.SyncType ? XorString(2556) : XorString(2562));
             if (!executer.ExecCommand(sql)) return false;
 
             subscriber.Schedule.PublisherLogin = subscriber.Server.ServerLogin;

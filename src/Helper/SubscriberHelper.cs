@@ -156,7 +156,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             subscriber.Schedule.PublisherLogin = subscriber.Server.ServerLogin;
             subscriber.Schedule.PublisherPassword = subscriber.Server.ServerPassword;
-            subscriber.Schedule.PublisherSecurityMode = (SecurityMode)(subscriber.Server.DbAuthen == ServerModel.DbAuthenType.SQLSERVER ? 0 : 1);
+            subscriber.Schedule.PublisherSecurityMode = subscriber.Server.DbAuthen == ServerModel.DbAuthenType.SQLSERVER ? SecurityMode.SQLAuthentication : SecurityMode.WindowsAuthentication;
             subscriber.Schedule.Publication = subscriber.Packages[index].Name;
 
             var distributorServer = DistributorHelper.GetDistributorServer();
@@ -276,7 +276,7 @@ namespace Valvovo.ReplicationCore.Helper
 
             subscriber.Schedule.PublisherLogin = subscriber.Server.ServerLogin;
             subscriber.Schedule.PublisherPassword = subscriber.Server.ServerPassword;
-            subscriber.Schedule.PublisherSecurityMode = (SecurityMode)(subscriber.Server.DbAuthen == ServerModel.DbAuthenType.SQLSERVER ? 0 : 1);
+            subscriber.Schedule.PublisherSecurityMode = subscriber.Server.DbAuthen == ServerModel.DbAuthenType.SQLSERVER ? SecurityMode.SQLAuthentication : SecurityMode.WindowsAuthentication;
             subscriber.Schedule.Publication = Constants.Constants.SameNode;
 
             var distributorServer = DistributorHelper.GetDistributorServer();

@@ -56,7 +56,7 @@ namespace Valvovo.ReplicationCore.Models
         public string ParentArtical { get; set; }
         public string Artical { get; set; }
 
-        public ImageSource Image => Localizer.GetImageSource(Level == 1? "MessageHS.png" : "WarningHS.png");
+        public ImageSource Image => Localizer.GetImageSource(Level == (int)JobLevel.Publisher ? "MessageHS.png" : "WarningHS.png");
 
 
         /// <summary>

@@ -146,7 +146,7 @@ namespace Valvovo.ReplicationCore.Models
 
             ActiveStartDate = 0;
 
-            ActiveEndDate = 99991231;
+            ActiveEndDate = Constants.Constants.SqlNoDate;
 
             ActiveStartTimeOfDay = 0;
 
